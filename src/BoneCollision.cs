@@ -1,0 +1,77 @@
+using UnityEngine;
+
+/// <summary>
+/// Caps bone speed, removes bones far from the player and reacts to trigger contacts.
+/// </summary>
+public class BoneCollision : MonoBehaviour {
+
+    public GameObject player;
+    public GameObject spawner;
+    public GameObject SonicBoom;
+    
+	// Use this for initialization
+	void Start () {
+        player = GameObject.FindGameObjectWithTag("Player");
+        spawner = GameObject.FindGameObjectWithTag("WarpPoint");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+         Vector3 BoneVelocity = this.GetComponent<Rigidbody>().velocity;
+        
+       
+        // Caps speed at 4 and keeps the direction: velocity (6,8,0), magnitude 10, becomes
+        // (2.4,3.2,0).
+        if (BoneVelocity.magnitude > 4)
+        {
+            this.GetComponent<Rigidbody>().velocity = this.GetComponent<Rigidbody>().velocity.normalized * 4;
+        }
+        // Bones more than 20 units from the player are removed through destroyBone, which keeps
+        // the spawner's count in step.
+        if (Vector3.Distance(this.transform.position,player.transform.position) > 20)
+        {
+            destroyBone();
+        }
+    }
+
+    void OnTriggerEnter( Collider Asteroid )
+    {
+        if (Asteroid.gameObject.CompareTag("Player"))
+        {
+            // Each contact with the player costs 5 health.
+            Player health = (Player)Asteroid.GetComponent("Player");
+            health.AddjustCurrentHealth(-5);
+            Debug.Log("hit");
+            // The player's velocity is added here; Update caps the sum back to 4 on a later frame.
+            this.GetComponent<Rigidbody>().velocity += player.GetComponent<Rigidbody>().velocity;
+            Vector3 spawnLocation;
+            // The sonic boom appears within 50 units of the player on x and y, at a fixed z of
+            // -4.5.
+            spawnLocation.x = Random.Range(player.transform.position.x - 50.0f, player.transform.position.x + 50.0f);
+            spawnLocation.y = Random.Range(player.transform.position.y - 50.0f, player.transform.position.y + 50.0f);
+            spawnLocation.z = -4.5f;
+            Instantiate(SonicBoom, spawnLocation, new Quaternion(0,0,0,0));
+        }
+        if (Asteroid.gameObject.CompareTag("Bone"))
+        {
+            Debug.Log("hit");
+            this.GetComponent<Rigidbody>().velocity += Asteroid.GetComponent<Rigidbody>().velocity;
+        }
+        if(Asteroid.gameObject.CompareTag("Astroid") || Asteroid.gameObject.CompareTag("Med_Asteroid")
+           || Asteroid.gameObject.CompareTag("Small_Asteroid") || Asteroid.gameObject.CompareTag("Rare_Asteroid"))
+        {
+            Debug.Log("hit");
+            this.GetComponent<Rigidbody>().velocity += Asteroid.GetComponent<Rigidbody>().velocity;
+        }
+    }
+    
+
+    void  destroyBone()
+    {
+        // BoneSpawner must be on the main camera, or BS is null here.
+        BoneSpawner BS =  (BoneSpawner)Camera.main.GetComponent("BoneSpawner");
+        // The count drops before Destroy, so the spawner can refill the slot.
+        BS.countReduce();
+        Destroy(gameObject);
+    }
+}

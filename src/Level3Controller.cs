@@ -1,0 +1,143 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Level 3 runs one three-page message, then spawns the warp exit and points the objective marker
+/// at it.
+/// </summary>
+public class Level3Controller : MonoBehaviour
+{
+	private string activeText;
+	private string text1;
+	private string text2;
+	private string text3;
+	private string text4;
+	public GameObject warpPoint;
+	public bool displayingText;
+	/// <summary>
+	/// Starts true so the opening message shows on the first Update only.
+	/// </summary>
+	public bool objective1bool = true;
+	private Vector3 scale;
+	private GameObject player;
+	public GUIStyle textArea;
+	private GameObject objMarker;
+	private float originalWidth = 300f;
+	private float originalHeight = 200f;
+
+	private void Start()
+	{
+		this.player = GameObject.FindGameObjectWithTag("Player");
+		this.objMarker = GameObject.FindGameObjectWithTag("objMarker");
+		this.textSetter();
+	}
+
+	private void Update()
+	{
+		if (this.objective1bool)
+		{
+			this.objective1();
+		}
+		this.textSwitch();
+	}
+
+	private void objective1()
+	{
+		this.displayingText = true;
+		this.activeText = this.text1;
+		this.hideBottomGUI();
+		Time.timeScale = 0f;
+		this.objective1bool = false;
+	}
+
+	private void textSetter()
+	{
+		this.text1 = "MAMA: initial scan's of the area detect a number of entities composed of a bone like material with a significantly increased density. a small electrocurrent also seems to link the (PRESS ENTER)";
+		this.text2 = "MAMA: bones together in a similar way to a laser based alarm system. advised directive is to avoid disturbing the entities and exit the area as soon as possiable (PRESS ENTER)";
+		this.text3 = "Travel into the warp point to end the demo or dont, who listens to text on a screen anyway (PRESS ENTER TO CONTINUE)";
+	}
+
+	private void textSwitch()
+	{
+		// Unlike Level 2, this also checks Enter when no message is open. After text3 the active
+		// text is still text3, so each later Enter spawns another warp point.
+		if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
+		{
+			if (this.activeText == this.text1)
+			{
+				this.activeText = this.text2;
+			}
+			else if (this.activeText == this.text2)
+			{
+				this.activeText = this.text3;
+			}
+			else if (this.activeText == this.text3)
+			{
+				// The warp exit is placed within 50 units of the player on x and y, at depth z =
+				// -4.5.
+				Vector3 position;
+				position.x = UnityEngine.Random.Range(this.player.transform.position.x - 50f, this.player.transform.position.x + 50f);
+				position.y = UnityEngine.Random.Range(this.player.transform.position.y - 50f, this.player.transform.position.y + 50f);
+				position.z = -4.5f;
+				UnityEngine.Object.Instantiate(this.warpPoint, position, new Quaternion(0f, 0f, 0f, 0f));
+				ObjectiveMarkerRotate objectiveMarkerRotate = (ObjectiveMarkerRotate)this.objMarker.GetComponent("ObjectiveMarkerRotate");
+				objectiveMarkerRotate.target = GameObject.FindGameObjectWithTag("WarpPoint");
+				PauseMenu pauseMenu = (PauseMenu)Camera.main.GetComponent("PauseMenu");
+				pauseMenu.radarBlip9Active = true;
+				this.displayingText = false;
+				this.hideBottomGUI();
+				Time.timeScale = 1f;
+				this.objective1bool = false;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Same rule as Level 2: displayingText must already hold the wanted state when this is called.
+	/// </summary>
+	public void hideBottomGUI()
+	{
+		if (this.displayingText)
+		{
+			EngineToggle engineToggle = (EngineToggle)Camera.main.GetComponent("EngineToggle");
+			engineToggle.display = false;
+			PauseMenu pauseMenu = (PauseMenu)Camera.main.GetComponent("PauseMenu");
+			pauseMenu.display = false;
+			HullGUI2 hullGUI = (HullGUI2)Camera.main.GetComponent("HullGUI2");
+			hullGUI.display = false;
+			Player player = (Player)this.player.GetComponent("Player");
+			player.display = false;
+			LaserOverheatGUI2 laserOverheatGUI = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
+			laserOverheatGUI.display = false;
+		}
+		if (!this.displayingText)
+		{
+			EngineToggle engineToggle2 = (EngineToggle)Camera.main.GetComponent("EngineToggle");
+			engineToggle2.display = true;
+			PauseMenu pauseMenu2 = (PauseMenu)Camera.main.GetComponent("PauseMenu");
+			pauseMenu2.display = true;
+			HullGUI2 hullGUI2 = (HullGUI2)Camera.main.GetComponent("HullGUI2");
+			hullGUI2.display = true;
+			Player player2 = (Player)this.player.GetComponent("Player");
+			player2.display = true;
+			LaserOverheatGUI2 laserOverheatGUI2 = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
+			laserOverheatGUI2.display = true;
+		}
+	}
+
+	private void OnGUI()
+	{
+		GUI.depth = 0;
+		// Maps the 300 by 200 design canvas onto the current screen size.
+		this.scale.x = (float)Screen.width / this.originalWidth;
+		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.z = 1f;
+		Matrix4x4 matrix = GUI.matrix;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
+		if (this.displayingText)
+		{
+			GUI.TextArea(new Rect(this.originalWidth * 0.15f, this.originalHeight * 0.65f, this.originalWidth * 0.7f, this.originalWidth * 0.2f), this.activeText, 200, this.textArea);
+		}
+		GUI.matrix = matrix;
+	}
+}
