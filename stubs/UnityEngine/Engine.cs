@@ -245,6 +245,7 @@ namespace UnityEngine
 		public static IReadOnlyList<string> Sounds => sounds;
 		public static IReadOnlyList<GuiItem> ScreenList => GUI.items;
 		public static IEnumerable<GameObject> Objects => Scene.Live;
+		public static IEnumerable<Component> ComponentsOf(GameObject g) => g.Live;
 
 		/// <summary>A GameObject kept outside the scene: no frames, no finds, no contacts; only its clones live.</summary>
 		public static GameObject Prefab(string name, string tag = "Untagged") => new GameObject(name, false) { tag = tag };

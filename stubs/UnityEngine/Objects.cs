@@ -63,6 +63,7 @@ namespace UnityEngine
 			inScene = joinScene;
 			transform = new Transform();
 			transform.gameObject = this;
+			transform.name = name;
 			components.Add(transform);
 			if (joinScene) Scene.objects.Add(this);
 		}
