@@ -31,6 +31,7 @@ public class LoadScreenScript : MonoBehaviour
 	private void Start()
 	{
 		this.textSetup();
+		this.textAlter();
 	}
 
 	private void Update()
@@ -113,6 +114,12 @@ public class LoadScreenScript : MonoBehaviour
 	{
 		if (this.text1)
 		{
+			this.line1.text = this.line1Ver1;
+			this.line2.text = this.line2Ver1;
+			this.line3.text = this.line3Ver1;
+			this.line4.text = this.line4Ver1;
+			this.line5.text = this.line5Ver1;
+			this.line6.text = this.line6Ver1;
 		}
 		if (this.text2)
 		{

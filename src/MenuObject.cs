@@ -66,5 +66,6 @@ public class MenuObject : MonoBehaviour {
 		}
 	}
 	void blipPlay(){
+		GetComponent<AudioSource>().PlayOneShot(blip);
 	}
 }

@@ -133,5 +133,6 @@ public class MenuOptions : MonoBehaviour
 
 	private void blipPlay()
 	{
+		base.GetComponent<AudioSource>().PlayOneShot(this.blip);
 	}
 }

@@ -198,7 +198,7 @@ _radarBlip8Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 _radarBlip9Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false); 
 _radarBlip10Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 _radarBlip11Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
-_radarBlip12Texture  =  new Texture2D(12, 12 , TextureFormat.RGB24, false);
+_radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 		CreateBlipTexture(_radarCenterTexture, radarCenterColor);				// Create Blip Texture
 		CreateBlipTexture(_radarBlip1Texture, radarBlip1Color);					// Create Blip Texture
 		CreateBlipTexture(_radarBlip2Texture, radarBlip2Color);					// Create Blip Texture
