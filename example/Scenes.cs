@@ -119,9 +119,10 @@ public static class Scenes
 		var warpPoint = Prefab("WarpPoint", "WarpPoint", 1f, warpParts);
 		var chaseWarpPoint = Prefab("ChaseWarpPoint", "WarpPoint", 1f, warpParts.Prepend(typeof(Rigidbody)).Append(typeof(WarpPointChase)).ToArray());
 		var eyeball = Prefab("Eyeball", "Enemy", 0.4f, With(typeof(SwarmAI), typeof(SwarmTextureAnimate)));
-		var eyeSpawner = Prefab("EyeSpawner", "EyeSpawner", 1.5f, typeof(Collider), typeof(Renderer), typeof(EyeSpawnerHealth), typeof(EyeballSpawner));
+		var eyeSpawner = Prefab("EyeSpawner", "EyeSpawner", 1f, typeof(Collider), typeof(Renderer), typeof(EyeSpawnerHealth), typeof(EyeballSpawner));
 		eyeSpawner.GetComponent<EyeballSpawner>().EyeEnemy = eyeball;
-		var eyeSpawnerCore = Prefab("EyeSpawnerCore", "EyeSpawner2", 1f, typeof(Collider));
+		var eyeSpawnerCore = Prefab("EyeSpawnerCore", "EyeSpawner2", 0.5f, typeof(Collider));
+		eyeSpawnerCore.transform.position = new Vector3(0, 1.2f, 0);
 		eyeSpawnerCore.transform.parent = eyeSpawner.transform;
 		var sonicBoom = Prefab("SonicBoom", "SonicBoom", 0.6f, With(typeof(SonicBoomAI)));
 		var bone = Prefab("Bone", "Bone", 0.5f, typeof(Rigidbody), typeof(Collider), typeof(Renderer), typeof(BoneCollision), typeof(BoneRotFix));
