@@ -133,7 +133,7 @@ namespace UnityEngine
 		public string Kind, Content, Style;
 		public int Depth;
 		public Rect Rect;
-		public override string ToString() => $"{Kind} depth {Depth} {Rect} \"{Content}\"" + (string.IsNullOrEmpty(Style) ? "" : $" style {Style}");
+		public override string ToString() => Kind == "GUIText" ? $"GUIText {Style} \"{Content}\"" : $"{Kind} depth {Depth} {Rect} \"{Content}\"" + (string.IsNullOrEmpty(Style) ? "" : $" style {Style}");
 	}
 
 	public static class GUI
