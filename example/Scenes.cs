@@ -15,7 +15,6 @@ public static class Scenes
 	public static readonly string[] BuildList = { "MainMenu", "LoadScreen1", "Level2", "LoadScreen2", "Level1", "LoadScreen3", "Level3", "DemoEnd", "GameOverTemp", "BitmapFontDemo" };
 
 	static readonly List<GameObject> made = new List<GameObject>();
-	static readonly Type[] assetTypes = { typeof(Texture), typeof(AudioClip), typeof(Font), typeof(GUISkin), typeof(TextAsset) };
 
 	public static void Build(string name)
 	{
@@ -54,7 +53,7 @@ public static class Scenes
 		foreach (var c in EngineHost.ComponentsOf(g))
 			foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (f.GetValue(c) != null || !assetTypes.Any(t => t.IsAssignableFrom(f.FieldType))) continue;
+				if (f.GetValue(c) != null || !EngineHost.IsAsset(f.FieldType)) continue;
 				var placeholder = f.FieldType == typeof(Texture) ? new Texture2D(1, 1) : (UnityEngine.Object)Activator.CreateInstance(f.FieldType, f.FieldType == typeof(Texture2D) ? new object[] { 1, 1 } : null);
 				placeholder.name = c.GetType().Name + "." + f.Name;
 				f.SetValue(c, placeholder);

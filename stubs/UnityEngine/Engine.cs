@@ -246,6 +246,9 @@ namespace UnityEngine
 		public static IReadOnlyList<GuiItem> ScreenList => GUI.items;
 		public static IEnumerable<GameObject> Objects => Scene.Live;
 		public static IEnumerable<Component> ComponentsOf(GameObject g) => g.Live;
+		static readonly Type[] assetTypes = { typeof(Texture), typeof(AudioClip), typeof(Font), typeof(GUISkin), typeof(TextAsset) };
+		/// <summary>Assets are left empty by the serializer; the scene fills them.</summary>
+		public static bool IsAsset(Type type) => assetTypes.Any(t => t.IsAssignableFrom(type));
 
 		/// <summary>A GameObject kept outside the scene: no frames, no finds, no contacts; only its clones live.</summary>
 		public static GameObject Prefab(string name, string tag = "Untagged") => new GameObject(name, false) { tag = tag };

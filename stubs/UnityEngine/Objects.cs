@@ -118,7 +118,6 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-		static readonly Type[] assetTypes = { typeof(Texture), typeof(AudioClip), typeof(Font), typeof(GUISkin), typeof(TextAsset) };
 
 		internal static IEnumerable<GameObject> Live => objects.Where(g => !g.destroyed);
 
@@ -135,7 +134,7 @@ namespace UnityEngine
 		{
 			foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (f.GetValue(c) != null || assetTypes.Any(t => t.IsAssignableFrom(f.FieldType))) continue;
+				if (f.GetValue(c) != null || EngineHost.IsAsset(f.FieldType)) continue;
 				if (f.FieldType == typeof(GUIStyle)) f.SetValue(c, new GUIStyle { name = f.Name });
 				else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 				else if (f.FieldType.IsClass && f.FieldType.IsDefined(typeof(SerializableAttribute)) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
