@@ -146,9 +146,10 @@ public static class Scenes
 		Obj("Background", "Background", new Vector3(0, 0, 0), 0.5f, typeof(Collider), typeof(BackgroundSpawner));
 
 		var controller = name == "Level2" ? typeof(Level1Controller) : name == "Level1" ? typeof(Level2Controller) : typeof(Level3Controller);
-		var parts = new List<Type> { typeof(AudioSource), typeof(testCameraMoveScript), typeof(EngineToggle), typeof(PauseMenu), typeof(HullGUI2), typeof(LaserOverheatGUI2), typeof(UpgradeMenu), typeof(NewPauseMenu), typeof(PauseDarkening), typeof(CustomCursor), typeof(GUIDisable), typeof(StarSpawner), typeof(SavingVariables), controller };
+		var parts = new List<Type> { typeof(AudioSource), typeof(CameraFollow), typeof(EngineToggle), typeof(PauseMenu), typeof(HullGUI2), typeof(LaserOverheatGUI2), typeof(UpgradeMenu), typeof(NewPauseMenu), typeof(PauseDarkening), typeof(CustomCursor), typeof(GUIDisable), typeof(StarSpawner), typeof(SavingVariables), controller };
 		if (name == "Level3") parts.Add(typeof(BoneSpawner));
-		var cam = Camera(0, 0, -10, parts.ToArray());
+		var cam = Camera(0, 0, -0.892575f, parts.ToArray());
+		cam.transform.eulerAngles = new Vector3(0, 180, 0);   // looks along -z at the play plane, from in front of it
 		turret.GetComponent<TurretRotate>().camera = cam.GetComponent<Camera>();
 		marker.GetComponent<ObjectiveMarkerRotate>().camera1 = cam.GetComponent<Camera>();
 		cam.GetComponent<UpgradeMenu>().laser = laser;

@@ -56,6 +56,7 @@ public class LevelTests
 		EngineHost.Release(KeyCode.D);
 		EngineHost.Frame();
 		Assert.Equal(22.5f, t.eulerAngles.z, 1);
+		Assert.True(Camera.main.WorldToScreenPoint(t.position + t.up).x > Camera.main.WorldToScreenPoint(t.position).x);   // the nose turns to the screen's right
 		EngineHost.Press(KeyCode.A);
 		EngineHost.Frames(20);
 		EngineHost.Release(KeyCode.A);
@@ -89,7 +90,7 @@ public class LevelTests
 		var turret = Game.Turret;
 		EngineHost.MoveMouse(900, 400);
 		EngineHost.Frame();
-		Assert.Equal(270f, turret.transform.eulerAngles.z, 1);
+		Assert.Equal(90f, turret.transform.eulerAngles.z, 1);   // its up points at the screen's right, the world's -x
 
 		Game.Click(900, 400);
 		Assert.Equal(1, turret.laserCount);
@@ -122,7 +123,7 @@ public class LevelTests
 		Assert.Equal(fragments + 3, Game.Count("Fragment"));
 
 		var rare = Game.Spawn(ship.rare_asteroid, ship.transform.position + new Vector3(-2, 0, 0));
-		Game.Click(300, 400);
+		Game.Click(900, 400);
 		EngineHost.Frames(20);
 		Assert.False(rare);
 		Assert.Equal(3, Game.Count("RareFrag"));
@@ -171,12 +172,13 @@ public class LevelTests
 		Game.PlayLevel("Level2");
 		var scrap = Game.Player.GetComponent<ScrapSpawner>().scrap1;
 		var at = Game.Player.transform.position;
-		Game.Spawn(scrap, at + new Vector3(0, 5, 0));
+		var near = Game.Spawn(scrap, at + new Vector3(-3, 4, 0));
 		Game.Spawn(scrap, at + new Vector3(0, 12, 0));
 		EngineHost.Frames(2);
 		var blips = EngineHost.ScreenList.Where(i => i.Kind == "Texture" && i.Depth == 2 && i.Rect.width < 5).ToList();
 		bool BlipAt(float x, float y) => blips.Any(b => Mathf.Abs(b.Rect.x - x) < 1 && Mathf.Abs(b.Rect.y - y) < 1);
-		Assert.True(BlipAt(1068, 671.5f));
+		Assert.True(Camera.main.WorldToScreenPoint(near.transform.position).x > 600);   // right of the ship on screen
+		Assert.True(BlipAt(1068 + 24, 711.5f - 32));   // and right of the radar centre (1068, 711.5)
 		Assert.False(BlipAt(1068, 615.5f));
 	}
 

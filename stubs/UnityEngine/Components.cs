@@ -104,7 +104,7 @@ namespace UnityEngine
 		public Material material = new Material();
 	}
 
-	/// <summary>Looks along +z and is not rotated.</summary>
+	/// <summary>Looks along its transform's forward; screen right and up are the transform's right and up.</summary>
 	public class Camera : Behaviour
 	{
 		public bool orthographic;
@@ -119,18 +119,19 @@ namespace UnityEngine
 			return new Vector2(h * Screen.width / Screen.height, h);
 		}
 
+		/// <summary>p.z is the depth along the camera's forward.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
 			var half = HalfExtents(p.z);
-			var c = transform.position;
-			return new Vector3(c.x + (p.x / Screen.width * 2 - 1) * half.x, c.y + (p.y / Screen.height * 2 - 1) * half.y, c.z + p.z);
+			var local = new Vector3((p.x / Screen.width * 2 - 1) * half.x, (p.y / Screen.height * 2 - 1) * half.y, p.z);
+			return transform.position + transform.rotation * local;
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
-			var c = transform.position;
-			var half = HalfExtents(p.z - c.z);
-			return new Vector3(((p.x - c.x) / half.x + 1) * Screen.width / 2, ((p.y - c.y) / half.y + 1) * Screen.height / 2, p.z - c.z);
+			var local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+			var half = HalfExtents(local.z);
+			return new Vector3((local.x / half.x + 1) * Screen.width / 2, (local.y / half.y + 1) * Screen.height / 2, local.z);
 		}
 	}
 

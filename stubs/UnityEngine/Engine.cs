@@ -345,7 +345,7 @@ namespace UnityEngine
 			if (cam == null) return;
 			var m = Input.mousePosition;
 			Vector3 origin = cam.orthographic ? cam.ScreenToWorldPoint(m) : cam.transform.position;
-			Vector3 dir = cam.orthographic ? Vector3.forward : (cam.ScreenToWorldPoint(new Vector3(m.x, m.y, 1)) - origin).normalized;
+			Vector3 dir = cam.orthographic ? cam.transform.forward : (cam.ScreenToWorldPoint(new Vector3(m.x, m.y, 1)) - origin).normalized;
 			GameObject hit = null;
 			float nearest = float.MaxValue;
 			foreach (var c in Scene.Live.SelectMany(g => g.Live.OfType<Collider>()))
