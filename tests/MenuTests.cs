@@ -94,6 +94,10 @@ public class MenuTests
 	{
 		Game.Load("GameOverTemp");
 		Assert.True(Game.Shown("EndGameTemp.GameOver"));
+		EngineHost.MoveMouse(600, 270);
+		EngineHost.Frame();
+		var cursor = Game.Drawn("EndGameTemp.cursor").Single().Rect;   // its lower right corner under the mouse
+		Assert.Equal((600f, 270f), (cursor.x + cursor.width, cursor.y + cursor.height));
 		Game.Click(626, 516);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}

@@ -95,8 +95,8 @@ namespace UnityEngine
 	public class Event
 	{
 		public static Event current { get; } = new Event();
-		/// <summary>The mouse in GUI pixels, origin top left.</summary>
-		public Vector2 mousePosition => Input.mouse;
+		/// <summary>The mouse in GUI pixels, origin top left, in the space of the GUI.matrix in force.</summary>
+		public Vector2 mousePosition => GUI.matrix.inverse.MultiplyPoint(Input.mouse);
 	}
 
 	public static class Cursor

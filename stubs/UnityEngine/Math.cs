@@ -198,6 +198,17 @@ namespace UnityEngine
 			return new Matrix4x4(m);
 		}
 
+		public Matrix4x4 inverse
+		{
+			get
+			{
+				var a = this;
+				var n = new System.Numerics.Matrix4x4(a[0, 0], a[0, 1], a[0, 2], a[0, 3], a[1, 0], a[1, 1], a[1, 2], a[1, 3], a[2, 0], a[2, 1], a[2, 2], a[2, 3], a[3, 0], a[3, 1], a[3, 2], a[3, 3]);
+				System.Numerics.Matrix4x4.Invert(n, out var i);
+				return new Matrix4x4(new[] { i.M11, i.M12, i.M13, i.M14, i.M21, i.M22, i.M23, i.M24, i.M31, i.M32, i.M33, i.M34, i.M41, i.M42, i.M43, i.M44 });
+			}
+		}
+
 		public Vector3 MultiplyPoint(Vector3 p)
 		{
 			float w = this[3, 0] * p.x + this[3, 1] * p.y + this[3, 2] * p.z + this[3, 3];
