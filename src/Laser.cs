@@ -33,9 +33,8 @@ public class Laser : MonoBehaviour {
 	void Start () {
         Player = GameObject.FindGameObjectWithTag("Player");
 
-        // The upgrade menu reads the default damage before the saved value is loaded below.
+        // The upgrade menu is given the damage this laser carries once the saved value is loaded below.
         UpgradeMenu upgrage = (UpgradeMenu)Camera.main.GetComponent("UpgradeMenu");
-        upgrage.damage = damage;
 
 
 		// A stored 0 means nothing saved yet, so the default is written; otherwise the saved
@@ -47,6 +46,7 @@ public class Laser : MonoBehaviour {
 		{
 			damage = PlayerPrefs.GetInt("LaserDam");
 		}
+        upgrage.damage = damage;
        
 
         lazorTransform = transform;

@@ -46,9 +46,12 @@ public class UpgradeMenu : MonoBehaviour {
 		player = GameObject.FindGameObjectWithTag("Player");
 		warpPoint = GameObject.FindGameObjectWithTag("WarpPoint");
 
-		// The saved value is positive, so it is negated here to match the negative convention used
-		// by the purchase and display checks.
-		damage = PlayerPrefs.GetInt("LaserDam") * -1;
+		// The saved value is negative, as the purchase and display checks use it; a saved 0 means
+		// nothing saved yet, as in Laser.Start. The laser prefab takes the saved damage too.
+		if (PlayerPrefs.GetInt("LaserDam") != 0){
+			damage = PlayerPrefs.GetInt("LaserDam");
+			((Laser) laser.GetComponent("Laser")).damage = damage;
+		}
 		shields = PlayerPrefs.GetFloat("ShieldDecay");
 		rechargeRate = PlayerPrefs.GetFloat("ShieldRecharge");
 
@@ -338,12 +341,13 @@ public class UpgradeMenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Writes directly to the Laser component referenced by the laser field, so every user of that
-	/// object sees the new damage.
+	/// Writes directly to the Laser component referenced by the laser field and saves the menu's
+	/// damage, which every laser takes in Start, so the next laser fired carries the new damage.
 	/// </summary>
 	void laserChange(){
 		Laser scripts = (Laser) laser.GetComponent("Laser");
 		scripts.damage -= 5; 
+		PlayerPrefs.SetInt("LaserDam", damage);
 		
 	}
 

@@ -16,8 +16,6 @@ public class LevelTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(Game.Text);
 
-		EngineHost.MoveMouse(600, 100);
-		Game.Click(600, 100);   // a first shot arms the upgrade menu with the laser's damage
 		var mineral = Game.Ship.rare_asteroid.GetComponent<RareAsteroid>().jesusChristMarie1;
 		for (int i = 0; i < 25; i++) Game.SpawnOnShip(mineral);
 		EngineHost.Frames(2);
@@ -241,14 +239,16 @@ public class LevelTests
 		EngineHost.Frame();
 		Assert.Equal(60, ship.minerals);
 
+		Game.Click(600, 100);   // a shot before buying saves the laser's damage of -10
 		Game.Tap(KeyCode.Tab);
 		Assert.True(upgrades.pause);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Game.Shown("Minerals: 60"));
 		Game.Click(434, 309);   // laser
 		Assert.Equal(40, ship.minerals);
-		Assert.Equal(-5, upgrades.damage);
+		Assert.Equal(-15, upgrades.damage);
 		Assert.Equal(-15, upgrades.laser.GetComponent<Laser>().damage);
+		Assert.True(Game.Shown("UpgradeMenu.upgrade1"));   // one pip lit
 		Game.Click(594, 385);   // shield battery
 		Assert.Equal(20, ship.minerals);
 		Assert.Equal(0.5f, ship.decayRate, 3);
@@ -263,6 +263,9 @@ public class LevelTests
 		Game.Tap(KeyCode.Tab);
 		Assert.False(upgrades.pause);
 		Assert.Equal(1f, Time.timeScale);
+		Game.Click(600, 100);
+		EngineHost.Frame();
+		Assert.Equal(-15, GameObject.FindGameObjectsWithTag("Laser").Last().GetComponent<Laser>().damage);   // the next laser fired
 	}
 
 	static void Shoot(GameObject target)
@@ -333,11 +336,12 @@ public class LevelTests
 		Game.PageIntro(5);
 		var ship = Game.Ship;
 		var mineral = ship.rare_asteroid.GetComponent<RareAsteroid>().jesusChristMarie1;
-		for (int i = 0; i < 45; i++) Game.SpawnOnShip(mineral);
+		for (int i = 0; i < 65; i++) Game.SpawnOnShip(mineral);
 		EngineHost.Frame();
 		Game.PageIntro(3);
 		Game.Tap(KeyCode.Tab);
 		Game.Click(594, 385);   // shield battery
+		Game.Click(434, 309);   // laser
 		Game.Tap(KeyCode.Tab);
 		EngineHost.Frame();
 		Game.Tap(KeyCode.Return);
@@ -368,6 +372,17 @@ public class LevelTests
 		Assert.Equal(0.5f, ship.decayRate, 3);
 		Assert.Equal(PlayerPrefs.GetInt("LaserTemp"), Game.Turret.laserCount);
 		Assert.Equal(0.4f, Game.OnCamera<NewPauseMenu>().sfxVolume, 3);
+
+		var upgrades = Game.OnCamera<UpgradeMenu>();
+		Assert.Equal(-15, upgrades.damage);
+		Game.PageIntro(5);
+		Game.Tap(KeyCode.Tab);
+		Game.Click(594, 385);   // a shield battery bought here keeps the laser's damage
+		Assert.Equal(-15, upgrades.damage);
+		Game.Tap(KeyCode.Tab);
+		Game.Click(600, 100);
+		EngineHost.Frame();
+		Assert.Equal(-15, GameObject.FindGameObjectWithTag("Laser").GetComponent<Laser>().damage);
 	}
 
 	[Fact]
