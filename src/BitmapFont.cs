@@ -73,9 +73,10 @@ public class BitmapFont {
 				Glyph g = glyphs[c];
 				Rect texCoords = GetTexCoords(c);
 				
-				sprites.Add( new Sprite(x, y, texCoords, c) );
-				
+				// The pair's kerning moves this glyph, its second, and all that follow.
 				int kern = g.GetKerning(prev);
+				
+				sprites.Add( new Sprite(x + kern, y, texCoords, c) );
 				
 				x += g.advance + kern;
 				prev = c;

@@ -16,7 +16,7 @@ public class BoneSpawner : MonoBehaviour
 
     private Vector3 spawnLocation;
     /// <summary>
-    /// Counts live bones; BoneCollision lowers it through countReduce when it destroys one.
+    /// Counts live bones; BoneCollision and Laser lower it through countReduce when they destroy one.
     /// </summary>
     private int boneCounter;
     private int boneDecide;

@@ -109,6 +109,8 @@ public class Laser : MonoBehaviour {
            RareAsteroid selectedAstroid = (RareAsteroid)target.GetComponent("RareAsteroid");
             selectedAstroid.AddjustAstroidHealth(damage);
             Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+            Player minScore = (Player)Player.GetComponent("Player");
+            minScore.astroidDestroy();
 			Destroy(this.gameObject);
 		}
 
@@ -184,6 +186,8 @@ public class Laser : MonoBehaviour {
         {
 			GetComponent<AudioSource>().PlayOneShot (explosion1);
 			Instantiate(LaserImpact, transform.position, transform.rotation);
+            BoneSpawner BS = (BoneSpawner)Camera.main.GetComponent("BoneSpawner");
+            BS.countReduce();
             Destroy(asteroid.gameObject);
 			Destroy(this.gameObject);
 		}

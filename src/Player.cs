@@ -677,6 +677,8 @@ public class Player : MonoBehaviour {
 		{
 			AddjustCurrentHealth(10);
 			Instantiate(hullPlus10, transform.position, mineralSignRotation);
+			ScrapSpawner scrapSpawner = (ScrapSpawner)GetComponent("ScrapSpawner");
+			scrapSpawner.countReduce();
 			Destroy(Asteroid.gameObject);
 			// Build index 2 holds the tutorial level controller; the first scrap pickup there
 			// triggers its text.

@@ -23,10 +23,10 @@ public class ComponentTests
 		Assert.Equal(40f, Glyph('c', 800 - 200 + 10).transform.position.x);
 		Assert.Equal(40f, Glyph('n', 800 - 220 + 10).transform.position.x);
 
-		// The second font (12x16, advance 10) kerns "Th" by -2, so "e" follows "h" by 8.
+		// The second font (12x16, advance 10) kerns "Th" by -2: "h", the pair's second, moves 2 left, and "e" with it.
 		float y = 800 - 120 + 8;
 		Assert.Equal(58f, Glyph('T', y).transform.position.x);
-		Assert.Equal(68f, Glyph('h', y).transform.position.x);
+		Assert.Equal(66f, Glyph('h', y).transform.position.x);
 		Assert.Equal(76f, Glyph('e', y).transform.position.x);
 		Assert.Empty(EngineHost.Errors);
 	}

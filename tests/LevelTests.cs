@@ -330,6 +330,23 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void ARareAsteroidOrBoneShotOrScrapPickedUpFreesItsSpawnersPlace()
+	{
+		Game.Load("Level3");
+		Game.PageIntro(3);
+		EngineHost.Frames(100);
+		var ship = Game.Ship;
+		int Asteroids() => new[] { "Astroid", "Med_Asteroid", "Small_Asteroid", "Rare_Asteroid" }.Sum(Game.Count);
+		Shoot(GameObject.FindGameObjectWithTag("Rare_Asteroid"));
+		Shoot(GameObject.FindGameObjectWithTag("Bone"));
+		GameObject.FindGameObjectWithTag("Scrap").transform.position = Game.Player.transform.position;
+		EngineHost.Frames(100);
+		Assert.Equal(ship.astroidCount, Asteroids());
+		Assert.Equal(50, Game.Count("Bone"));
+		Assert.Equal(10, Game.Count("Scrap"));
+	}
+
+	[Fact]
 	public void AWarpPointCarriesTheShipsStateIntoTheNextLevel()
 	{
 		Game.Load("Level2", saved: () => PlayerPrefs.SetFloat("Volume", 0.4f));
@@ -391,10 +408,8 @@ public class LevelTests
 		Game.PlayLevel("Level1");
 		var ship = Game.Player.transform;
 		Assert.True(Game.Count("Star") > 250);
-		var start = ship.position;
-		EngineHost.Press(KeyCode.W);
-		EngineHost.Frames(400);
-		Assert.True(Vector3.Distance(start, ship.position) > 25);
+		ship.position = ship.position + new Vector3(0, 30, 0);   // moved, not flown: a flight can meet asteroids and end the run
+		EngineHost.Frames(2);
 		var stars = GameObject.FindGameObjectsWithTag("Star");
 		Assert.True(stars.Length > 250);
 		Assert.All(stars, s => Assert.True(Vector3.Distance(s.transform.position, ship.position) < 25.5f));
