@@ -263,9 +263,15 @@ public class LevelTests
 		Game.Tap(KeyCode.Tab);
 		Assert.False(upgrades.pause);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(-15, NextLaserDamage());
+	}
+
+	/// <summary>Fires the turret and reads the damage of the laser it fired, once its Start has run.</summary>
+	static int NextLaserDamage()
+	{
 		Game.Click(600, 100);
 		EngineHost.Frame();
-		Assert.Equal(-15, GameObject.FindGameObjectsWithTag("Laser").Last().GetComponent<Laser>().damage);   // the next laser fired
+		return GameObject.FindGameObjectsWithTag("Laser").Last().GetComponent<Laser>().damage;
 	}
 
 	static void Shoot(GameObject target)
@@ -397,9 +403,7 @@ public class LevelTests
 		Game.Click(594, 385);   // a shield battery bought here keeps the laser's damage
 		Assert.Equal(-15, upgrades.damage);
 		Game.Tap(KeyCode.Tab);
-		Game.Click(600, 100);
-		EngineHost.Frame();
-		Assert.Equal(-15, GameObject.FindGameObjectWithTag("Laser").GetComponent<Laser>().damage);
+		Assert.Equal(-15, NextLaserDamage());
 	}
 
 	[Fact]
