@@ -123,6 +123,10 @@ public class Astroid : MonoBehaviour {
     }
 
     public void AddjustAstroidHealth(int adj) {
+        // A rock already broken this frame waits for its deferred Destroy and breaks only once.
+        if (asteroidHealth == 0) {
+            return;
+        }
         asteroidHealth += adj;
 
         // Health is kept within 0 to maxHealth, so an overkill still lands on exactly 0 and breaks

@@ -50,7 +50,7 @@ public class BoneCollision : MonoBehaviour {
             spawnLocation.x = Random.Range(player.transform.position.x - 50.0f, player.transform.position.x + 50.0f);
             spawnLocation.y = Random.Range(player.transform.position.y - 50.0f, player.transform.position.y + 50.0f);
             spawnLocation.z = -4.5f;
-            Instantiate(SonicBoom, spawnLocation, new Quaternion(0,0,0,0));
+            Instantiate(SonicBoom, spawnLocation, Quaternion.identity);
         }
         if (Asteroid.gameObject.CompareTag("Bone"))
         {

@@ -40,6 +40,9 @@ public class EyeSpawnerHealth : MonoBehaviour
 	
 	public void AddjustCurrentHealth(int adj)
 	{
+		// A spawner already at zero waits for its deferred Destroy and is counted off only once.
+		if(health == 0)
+			return;
 		health += adj;
 		
 		// Bands: above 100 uses Tex1, 51 to 99 uses Tex2, 50 or below uses Tex3; exactly 100 keeps

@@ -81,6 +81,7 @@ public class JFAI : MonoBehaviour
 		else if(draining)
 		{
 			// A -180 offset turns the body sideways while attached to the player.
+			myRot = transform.rotation;
 			RotTo = Quaternion.Euler( new Vector3(0,0,Mathf.Atan2( (player.transform.position.y) - (transform.position.y), (player.transform.position.x) - (transform.position.x))* Mathf.Rad2Deg -180));
 			transform.rotation = Quaternion.Slerp(myRot, RotTo, 4.0f * Time.deltaTime);
 					

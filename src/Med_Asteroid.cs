@@ -42,9 +42,10 @@ public class Med_Asteroid : MonoBehaviour {
 
         Movement();
         AstroidDestruction();
-        XDifference();
-		// player becomes null only after XDifference has already used it this frame. On the next
-		// frame XDifference reads a null player and throws.
+        // Once the player is gone the distances are no longer taken.
+        if(player){
+            XDifference();
+        }
 		if(!GameObject.Find("Player")){
 			player = null;
 		}
@@ -131,6 +132,10 @@ public class Med_Asteroid : MonoBehaviour {
     }
 
     public void AddjustAstroidHealth(int adj) {
+        // A rock already broken this frame waits for its deferred Destroy and breaks only once.
+        if (asteroidHealth == 0) {
+            return;
+        }
         asteroidHealth += adj;
 
         if (asteroidHealth < 0) {

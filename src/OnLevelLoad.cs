@@ -18,6 +18,7 @@ public class OnLevelLoad : MonoBehaviour {
         spawnRot.x = 0;
         spawnRot.y = 0;
         spawnRot.z = 0;
+        spawnRot.w = 1;
 
        
         spawnPos.x = 0;

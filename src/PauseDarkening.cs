@@ -25,9 +25,8 @@ public class PauseDarkening : MonoBehaviour
         if (Time.timeScale == 0)
         {
             GUI.depth = 0;
-            // The rectangle starts at zero and uses a fixed 3000 by 1000 size, so it covers any
-            // screen up to that size.
-            GUI.Box(new Rect(Screen.width - Screen.width, Screen.height - Screen.height, 3000, 1000), dark);
+            // The rectangle starts at zero and takes the screen's size, so it covers the whole screen.
+            GUI.Box(new Rect(Screen.width - Screen.width, Screen.height - Screen.height, Screen.width, Screen.height), dark);
         }     
     }
 }

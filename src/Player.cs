@@ -627,7 +627,7 @@ public class Player : MonoBehaviour {
 			DealDamage();
 			notBeenHit = false;
 			timer = 2.5f;
-			PlayerSpeed = -0.25f;
+			PlayerSpeed -= 0.25f;
 			PlayerSoundController playerSoundController = (PlayerSoundController)GetComponent("PlayerSoundController");
 			playerSoundController.collisionPlay();
 		}
@@ -641,7 +641,7 @@ public class Player : MonoBehaviour {
 			DealDamage();
 			notBeenHit = false;
 			timer = 2.5f;
-			PlayerSpeed = -0.25f;
+			PlayerSpeed -= 0.25f;
 			PlayerSoundController playerSoundController = (PlayerSoundController)GetComponent("PlayerSoundController");
 			playerSoundController.collisionPlay();
 		}
@@ -655,15 +655,15 @@ public class Player : MonoBehaviour {
 			DealDamage();
 			notBeenHit = false;
 			timer = 2.5f;
-			PlayerSpeed = -0.25f;
+			PlayerSpeed -= 0.25f;
 			PlayerSoundController playerSoundController = (PlayerSoundController)GetComponent("PlayerSoundController");
 			playerSoundController.collisionPlay();
 		}
-		// Identity-looking rotation for the pickup popups. All four components are zero, so w is 0
-		// too.
+		// Identity rotation for the pickup popups.
 		mineralSignRotation.x = 0;
 		mineralSignRotation.y = 0;
 		mineralSignRotation.z = 0;
+		mineralSignRotation.w = 1;
 		//Deal with interactions with collectible mineral
 		if (Asteroid.gameObject.CompareTag("Mineral"))
 		{

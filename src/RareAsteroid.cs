@@ -47,9 +47,10 @@ public class RareAsteroid : MonoBehaviour
 	
 	private void SpawnDecider()
 	{
-		// Minerals spawn exactly at the asteroid's centre, so every drop stacks on the same point.
-		SpawnPos.x = myTransform.position.x;
-		SpawnPos.y = myTransform.position.y;
+		// Each mineral is offset from the asteroid's centre by mineralPositioner, so the drops scatter.
+		mineralPositioner();
+		SpawnPos.x = myTransform.position.x + PositionOffsetX;
+		SpawnPos.y = myTransform.position.y + PositionOffsetY;
 		SpawnPos.z = myTransform.position.z;
 	}
 	// Update is called once per frame
@@ -169,6 +170,9 @@ public class RareAsteroid : MonoBehaviour
 	
 	 public void AddjustAstroidHealth(int adj)
     {
+        // A rock already broken this frame waits for its deferred Destroy and breaks only once.
+        if (asteroidHealth == 0)
+            return;
         // Health is clamped to 0..maxHealth; negative adj is damage, and only reaching exactly 0
         // triggers the burst.
         asteroidHealth += adj;

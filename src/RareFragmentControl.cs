@@ -234,13 +234,13 @@ public class RareFragmentControl : MonoBehaviour
 		
 		
 		
-		// A laser removes both the fragment and the laser; the explosion clip is played on this
-		// object's AudioSource right before that object is destroyed.
+		// A laser removes both the fragment and the laser; the explosion clip is played on the
+		// player's AudioSource, which outlives the fragment.
 		if(Asteroid.gameObject.CompareTag("Laser"))
 		{
 			mineralSetter();
 			mineralSpawner();
-			GetComponent<AudioSource> ().PlayOneShot (explosion);
+			player.GetComponent<AudioSource> ().PlayOneShot (explosion);
 		Destroy(this.gameObject);
 		Destroy(Asteroid.gameObject);
 		}

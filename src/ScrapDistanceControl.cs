@@ -17,7 +17,11 @@ public class ScrapDistanceControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		XDifference();
+		// Once the player object is gone the distances are no longer taken.
+		if(player)
+		{
+			XDifference();
+		}
 
 		// Find uses the object name, while player was looked up by tag; both must match the same
 		// object.

@@ -45,9 +45,11 @@ public class Small_Asteroid : MonoBehaviour
 	{
 		Movement ();	
 		AstroidDestruction();
-		XDifference ();
-		// Once the player object is gone the reference is nulled, so XDifference in the next frame
-		// throws before this check runs again.
+		// Once the player object is gone the distances are no longer taken.
+		if(player)
+		{
+			XDifference ();
+		}
 		if(!GameObject.Find("Player"))
 		{
 			player = null;
@@ -166,6 +168,9 @@ public class Small_Asteroid : MonoBehaviour
 	
 	 public void AddjustAstroidHealth(int adj)
     {
+        // A rock already broken this frame waits for its deferred Destroy and breaks only once.
+        if (asteroidHealth == 0)
+            return;
         asteroidHealth += adj;
 
         if (asteroidHealth < 0)

@@ -19,11 +19,12 @@ public class StarSpawner : MonoBehaviour {
 
 		player = GameObject.FindGameObjectWithTag("Player");
 
-		// The loop runs 21 times because the bound is inclusive. These stars are not added to
-		// starCount.
+		// The loop runs 21 times because the bound is inclusive. These stars count toward
+		// starCount like the rest, as starDestroy counts them off.
 		for(int i = 0; i <= 20; i++){
 			spawnPosSet();
 			Instantiate(star1, spawnPos, new Quaternion(0,0,0,0));
+			starCount++;
 		}
 	}
 
@@ -43,9 +44,9 @@ public class StarSpawner : MonoBehaviour {
 		// Stars closer than 5 units to the player are not placed, so none appear on top of the
 		// ship. A rejected attempt leaves starCount unchanged and the loop in Update retries.
 		if(Vector3.Distance(spawnPos, player.transform.position) > 5){
-			// The integer Range excludes its maximum, so it yields 1 to 19. Weights: star1 3,
-			// star2 to star4 4 each, star5 and star6 2 each.
-			int spawnID = Random.Range(1,20);
+			// The integer Range excludes its maximum, so it yields 1 to 20. Weights: star1 3,
+			// star2 to star4 4 each, star5 and star6 2 each, star7 1.
+			int spawnID = Random.Range(1,21);
 
 			if(spawnID >= 1 && spawnID < 4){
 				Instantiate(star1, spawnPos, new Quaternion(0,0,0,0));

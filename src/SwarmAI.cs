@@ -23,6 +23,8 @@ public class SwarmAI : MonoBehaviour
 	public float posTimer;
 
 	public bool attacking;
+	// Time left of the bite's attack state, counted down across frames by whileAttacking.
+	float attackTimeLeft = 0.45f;
 	
 	public float speed1;
 
@@ -203,23 +205,22 @@ public class SwarmAI : MonoBehaviour
 	
 	void whileAttacking()
 	{
-		// attackTimer is a local reset to 0.45 on every call, so it never reaches zero in a single
-		// frame.
-		float attackTimer = 0.45f;
-				
-		if(attackTimer > 0.0f)
+		// attacking goes back to false 0.45 seconds after the bite, and the timer is set for the
+		// next one.
+		if(attackTimeLeft > 0.0f)
 		{
-			attackTimer -= Time.deltaTime;
+			attackTimeLeft -= Time.deltaTime;
 		}
 		
-		if(attackTimer < 0.0f)
+		if(attackTimeLeft < 0.0f)
 		{
-			attackTimer = 0.0f;
+			attackTimeLeft = 0.0f;
 		}
 		
-		if(attackTimer == 0.0f)
+		if(attackTimeLeft == 0.0f)
 		{
 			attacking = false;
+			attackTimeLeft = 0.45f;
 		}
 	}
 	void distanceCalc()

@@ -302,7 +302,7 @@ public class SwarmTextureAnimate : MonoBehaviour
 			attacking = true;
 		}
 		
-		if(attacking = true)
+		if(attacking == true)
 		{
 			attackTextureAnimate();
 		}
