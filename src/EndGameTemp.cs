@@ -26,8 +26,8 @@ public class EndGameTemp : MonoBehaviour
     {
         Cursor.visible = false;
 
-        // Returns 0 when no volume was ever saved, so the music would be silent.
-        volume = PlayerPrefs.GetFloat("Volume");
+        // With no volume ever saved the music plays at the menu's default of 0.5.
+        volume = PlayerPrefs.GetFloat("Volume", .5f);
 
         playMusic();
     }

@@ -11,8 +11,8 @@ public class MainMenuAudio : MonoBehaviour
 
 	private void Start()
 	{
-		// If "Volume" was never saved, GetFloat returns 0, so the music starts muted.
-		this.volume = PlayerPrefs.GetFloat("Volume");
+		// If "Volume" was never saved, the music starts at the menu's default of 0.5.
+		this.volume = PlayerPrefs.GetFloat("Volume", .5f);
 		this.playMenuMusic();
 	}
 

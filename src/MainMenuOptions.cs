@@ -26,9 +26,8 @@ public class MainMenuOptions : MonoBehaviour {
 	public GUIStyle OptionsBGStyle;
 	// Use this for initialization
 	void Start () {
-		// Volume is reset to 0.5 every time this script starts, so a saved volume never carries
-		// over into the menu.
-		PlayerPrefs.SetFloat("Volume", .5f);
+		// 0.5 is the volume until the player applies one; a saved volume carries over into the menu.
+		PlayerPrefs.SetFloat("Volume", PlayerPrefs.GetFloat("Volume", .5f));
 		cameraOriginal = Camera.main.transform.position;
 		// cameraAlt is the start position moved 10 units along x.
 		cameraAlt.x = Camera.main.transform.position.x + 10;

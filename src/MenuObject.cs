@@ -11,7 +11,8 @@ public class MenuObject : MonoBehaviour {
 	public float volume;
 	// Use this for initialization
 	void Start () {
-		PlayerPrefs.SetFloat("Volume", .5f);
+		// 0.5 is the volume until the player applies one in the options; a saved one is kept.
+		PlayerPrefs.SetFloat("Volume", PlayerPrefs.GetFloat("Volume", .5f));
 		volume = PlayerPrefs.GetFloat("Volume");
 		cameraOriginal = Camera.main.transform.position;
 		cameraAlt.x = Camera.main.transform.position.x + 10;

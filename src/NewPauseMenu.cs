@@ -94,8 +94,8 @@ public class NewPauseMenu : MonoBehaviour {
 	
 	void audioSetup(){
 		
-		// Returns 0 when no volume has been saved yet, which mutes the listener.
-		sfxVolume = PlayerPrefs.GetFloat("Volume");
+		// With no volume saved yet the listener takes the menu's default of 0.5.
+		sfxVolume = PlayerPrefs.GetFloat("Volume", .5f);
 		AudioListener.volume = sfxVolume;
 	}
 	
@@ -151,7 +151,7 @@ public class NewPauseMenu : MonoBehaviour {
 					PlayerPrefs.SetFloat("PlayerHealth", PlayerPrefs.GetFloat("ResetHealth"));
 					PlayerPrefs.SetFloat("Shields", PlayerPrefs.GetFloat("ResetShields"));
 					PlayerPrefs.SetInt("LaserTemp", PlayerPrefs.GetInt("ResetLaserTemp"));
-					PlayerPrefs.SetInt("ShieldsOn", PlayerPrefs.GetInt("ResetShields"));
+					PlayerPrefs.SetInt("ShieldsOn", PlayerPrefs.GetInt("ResetShieldsOn"));
 					blipPlay();
 					// The flag and time scale below are set after the load call. Time scale is
 					// global and must be one again when the reloaded level runs.
@@ -166,6 +166,7 @@ public class NewPauseMenu : MonoBehaviour {
 				if(GUI.Button (new Rect (originalWidth/2 - 51, originalHeight - ((originalHeight/4)*3) + 68, 103f, 18f), string.Empty, QuitStyle)){
 					blipPlay();
 					Application.LoadLevel(0);
+					Time.timeScale = 1f;
 				}
 
 				//set cursor to mouse position
@@ -234,9 +235,10 @@ public class NewPauseMenu : MonoBehaviour {
 				}
 				if(GUI.Button(new Rect (originalWidth/2 + 18, originalHeight - originalHeight + 125, 30, 13), string.Empty, CancelStyle)){
 					blipPlay();
-					// Cancel reloads the stored volume into sfxVolume. The slider above has
-					// already set the listener volume, and that is left as it is.
+					// Cancel reloads the stored volume into sfxVolume and gives it back to the
+					// listener, which the slider above has already set.
 					sfxVolume = PlayerPrefs.GetFloat("Volume");
+					AudioListener.volume = sfxVolume;
 					options = false;
 				}
 			}

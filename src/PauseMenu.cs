@@ -210,8 +210,8 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 		CreateBlipTexture(_radarBlip8Texture, radarBlip8Color);					// Create Blip Texture	
 		CreateBlipTexture(_radarBlip9Texture, radarBlip9Color);					// Create Blip Texture	
 		CreateBlipTexture(_radarBlip10Texture, radarBlip10Color);					// Create Blip Texture	
-		CreateBlipTexture(_radarBlip11Texture, radarBlip10Color);					// Create Blip Texture
-		CreateBlipTexture(_radarBlip12Texture, radarBlip10Color);					// Create Blip Texture		
+		CreateBlipTexture(_radarBlip11Texture, radarBlip11Color);					// Create Blip Texture
+		CreateBlipTexture(_radarBlip12Texture, radarBlip12Color);					// Create Blip Texture		
 	//Create Background texture
 		if (radarType != RadarTypes.Textured)
 		{
@@ -300,26 +300,26 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 	// Determine radar location based on selected position
 	void setRadarLocation()
 	{
-		// Most options use Screen.width/height in pixels. The value is computed once in Start, so
-		// a later resolution change does not move it.
+		// Positions are in the 300 x 200 reference space that OnGUI scales to the screen. The value
+		// is computed once in Start.
 		if (radarLocation == RadarLocations.TopLeft)
 			_radarCenter = new Vector2(_radarWidth / 2, _radarHeight / 2);
 		else if (radarLocation == RadarLocations.TopCenter)
-			_radarCenter = new Vector2(Screen.width / 2, _radarHeight / 2);
+			_radarCenter = new Vector2(originalWidth / 2, _radarHeight / 2);
 		else if (radarLocation == RadarLocations.TopRight)
-			_radarCenter = new Vector2(Screen.width - (_radarWidth / 2), _radarHeight / 2);
+			_radarCenter = new Vector2(originalWidth - (_radarWidth / 2), _radarHeight / 2);
 		else if (radarLocation == RadarLocations.Left)
-			_radarCenter = new Vector2(_radarWidth / 2, Screen.height / 2);
+			_radarCenter = new Vector2(_radarWidth / 2, originalHeight / 2);
 		else if (radarLocation == RadarLocations.Center)
-			_radarCenter = new Vector2(Screen.width / 2, Screen.height / 2);
+			_radarCenter = new Vector2(originalWidth / 2, originalHeight / 2);
 		else if (radarLocation == RadarLocations.Right)
-			_radarCenter = new Vector2(Screen.width - (_radarWidth / 2), Screen.height / 2);
+			_radarCenter = new Vector2(originalWidth - (_radarWidth / 2), originalHeight / 2);
 		else if (radarLocation == RadarLocations.BottomLeft)
-			_radarCenter = new Vector2(_radarWidth / 2, Screen.height - (_radarHeight / 2));
+			_radarCenter = new Vector2(_radarWidth / 2, originalHeight - (_radarHeight / 2));
 		else if (radarLocation == RadarLocations.BottomCenter)
-			_radarCenter = new Vector2(Screen.width / 2, Screen.height - (_radarHeight / 2));
+			_radarCenter = new Vector2(originalWidth / 2, originalHeight - (_radarHeight / 2));
 		else if (radarLocation == RadarLocations.BottomRight)
-			_radarCenter = new Vector2(Screen.width - (_radarWidth / 2), Screen.height - (_radarHeight / 2));
+			_radarCenter = new Vector2(originalWidth - (_radarWidth / 2), originalHeight - (_radarHeight / 2));
 		else if (radarLocation == RadarLocations.Custom)
 			_radarCenter = radarLocationCustom;
                 else if (radarLocation == RadarLocations.evenMoreBottomRight)
@@ -423,7 +423,7 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
             // Apply the scale matrix
             GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
-            if (player.gameObject != null)
+            if (player != null)
             {
                 GUI.depth = 2;
                         ////////////////////////////////////////////////////////////
@@ -592,7 +592,7 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
                                 SonicBoomAI sboom = go.GetComponent<SonicBoomAI>();
                                 if (sboom.x < xBorder && sboom.y < yBorder)
                                 {
-                                    drawBlip(go, _radarBlip10Texture);
+                                    drawBlip(go, _radarBlip11Texture);
                                 }
                             }
                         }
@@ -606,7 +606,7 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
                                 EyeSpawnerHealth esh = go.GetComponent<EyeSpawnerHealth>();
                                 if (esh.x < xBorder && esh.y < yBorder)
                                 {
-                                    drawBlip(go, _radarBlip10Texture);
+                                    drawBlip(go, _radarBlip12Texture);
                                 }
                             }
                         }
@@ -640,7 +640,7 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 						PlayerPrefs.SetFloat("PlayerHealth", PlayerPrefs.GetFloat("ResetHealth"));
 						PlayerPrefs.SetFloat("Shields", PlayerPrefs.GetFloat("ResetShields"));
 						PlayerPrefs.SetInt("LaserTemp", PlayerPrefs.GetInt("ResetLaserTemp"));
-						PlayerPrefs.SetInt("ShieldsOn", PlayerPrefs.GetInt("ResetShields"));
+						PlayerPrefs.SetInt("ShieldsOn", PlayerPrefs.GetInt("ResetShieldsOn"));
 						// The live PlayerPrefs keys are overwritten from their Reset counterparts
 						// before the scene reloads, so the reloaded scene starts from the saved
 						// values.
@@ -661,6 +661,7 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 						if (GUI.Button(new Rect(originalWidth / 2 - 51, originalHeight - originalHeight / 4 * 3 + 68, 103, 18), string.Empty, QuitStyle))
 						{
 							Application.LoadLevel(0);
+							Time.timeScale = 1.0F;
 						}
 						
             }

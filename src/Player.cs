@@ -192,18 +192,17 @@ public class Player : MonoBehaviour {
 		}
 		impact = false;
 
-		// Snapshot of the values this level started with. The ResetShields float is overwritten
-		// just below by the int with the same key.
+		// Snapshot of the values this level started with; the shield-on state has a key of its own.
 		PlayerPrefs.SetFloat ("ResetHealth", PlayerPrefs.GetFloat ("PlayerHealth"));
 		PlayerPrefs.SetFloat ("ResetShields", PlayerPrefs.GetFloat ("Shields"));
 		PlayerPrefs.SetInt ("ResetMinerals", PlayerPrefs.GetInt ("Minerals"));
 		if (shieldOn)
 		{
-			PlayerPrefs.SetInt ("ResetShields", 1);
+			PlayerPrefs.SetInt ("ResetShieldsOn", 1);
 		}
 		else
 		{
-			PlayerPrefs.SetInt ("ResetShields", 0);
+			PlayerPrefs.SetInt ("ResetShieldsOn", 0);
 		}
 	}
 	

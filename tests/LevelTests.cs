@@ -178,13 +178,21 @@ public class LevelTests
 		Assert.True(Camera.main.WorldToScreenPoint(near.transform.position).x > 600);   // right of the ship on screen
 		Assert.True(BlipAt(1068 + 24, 711.5f - 32));   // and right of the radar centre (1068, 711.5)
 		Assert.False(BlipAt(1068, 615.5f));
+
+		var bottomCentre = Camera.main.gameObject.AddComponent<PauseMenu>();   // another inspector setting: bottom centre
+		bottomCentre.radarLocation = PauseMenu.RadarLocations.BottomCenter;
+		bottomCentre.radarCenterActive = true;
+		EngineHost.Frame();
+		Assert.True(BlipAtNow(594, 698));   // the centre mark, (150, 176) of the 300x200 layout
+		bool BlipAtNow(float x, float y) => EngineHost.ScreenList.Any(b => b.Kind == "Texture" && b.Rect.x == x && b.Rect.y == y);
 	}
 
 	[Fact]
 	public void EscapePausesUnlessAMessageOrTheUpgradeMenuIsOpenAndTheMenuResumesRestartsSetsOptionsAndQuits()
 	{
-		Game.Load("Level2", saved: () => { PlayerPrefs.SetFloat("PlayerHealth", 80); PlayerPrefs.SetInt("Minerals", 5); });
+		Game.Load("Level2", saved: () => { PlayerPrefs.SetFloat("PlayerHealth", 80); PlayerPrefs.SetInt("Minerals", 5); PlayerPrefs.SetInt("ShieldsOn", 1); PlayerPrefs.SetFloat("Shields", 60); });
 		var menu = Game.OnCamera<NewPauseMenu>();
+		Assert.Equal(0.5f, AudioListener.volume);   // no volume saved yet: the menu's default, not muted
 		Game.Tap(KeyCode.Escape);
 		Assert.False(menu.paused);
 		Game.PageIntro(5);
@@ -201,6 +209,7 @@ public class LevelTests
 		Assert.Equal(1f, Time.timeScale);
 
 		var ship = Game.Ship;
+		Game.Tap(KeyCode.Q);   // shield off
 		Game.SpawnOnShip(ship.astroid);
 		EngineHost.Frame();
 		Assert.Equal(50f, ship.PlayerHealth);
@@ -210,6 +219,8 @@ public class LevelTests
 		EngineHost.Frame();
 		Assert.Equal(80f, Game.Ship.PlayerHealth);
 		Assert.Equal(5, Game.Ship.minerals);
+		Assert.True(Game.Ship.shieldOn);   // the shield state and amount the level began with
+		Assert.Equal(60f, Game.Ship.shields);
 
 		Game.PageIntro(5);
 		menu = Game.OnCamera<NewPauseMenu>();
@@ -225,6 +236,7 @@ public class LevelTests
 
 		Game.Click(640, 454);   // Quit, at the new resolution
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Empty(EngineHost.Errors);
 	}
 

@@ -36,6 +36,7 @@ public class MenuTests
 	public void OptionsApplySavesTheVolumeAndResolutionAndBackKeepsTheSavedVolume()
 	{
 		Game.Load("MainMenu");
+		Assert.Equal(0.5f, Camera.main.GetComponent<AudioSource>().volume);   // the music, with no volume saved yet
 		var options = GameObject.FindGameObjectWithTag("Options");
 		Game.ClickOn(options);
 		Assert.Equal(9f, Camera.main.transform.position.x);
