@@ -59,9 +59,9 @@ public class Level3Controller : MonoBehaviour
 
 	private void textSwitch()
 	{
-		// Unlike Level 2, this also checks Enter when no message is open. After text3 the active
-		// text is still text3, so each later Enter spawns another warp point.
-		if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
+		// As in Level 2, Enter pages only while a message is open, so once text3 has closed it
+		// spawns no further warp point.
+		if (this.displayingText && (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter)))
 		{
 			if (this.activeText == this.text1)
 			{

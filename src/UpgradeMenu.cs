@@ -99,10 +99,10 @@ public class UpgradeMenu : MonoBehaviour {
 
 			// Buttons and pips are 22/3 by 26/3 virtual units (about 7.3 by 8.7).
 			if (GUI.Button(new Rect(originalWidth / 1.5f - 95, 73, 22f / 3f, 26f / 3f), string.Empty, button)){
-				// The purchase is allowed while damage is -35 or higher, and both the menu value
-				// and the Laser component drop by 5. The pip row reads all five lit from -35
-				// onward.
-				if(scripts.minerals >= 20 && damage >= -35){
+				// The purchase is allowed while damage is above -35, and both the menu value and
+				// the Laser component drop by 5. At -35 the pip row reads all five lit, the most
+				// there is.
+				if(scripts.minerals >= 20 && damage > -35){
 					scripts.minerals -= 20;
 					damage -= 5;
 					laserChange();

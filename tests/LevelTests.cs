@@ -276,6 +276,13 @@ public class LevelTests
 		Assert.False(upgrades.pause);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(-15, NextLaserDamage());
+
+		for (int i = 0; i < 100; i++) Game.SpawnOnShip(mineral);
+		EngineHost.Frame();
+		Game.Tap(KeyCode.Tab);
+		for (int i = 0; i < 5; i++) Game.Click(434, 309);   // four more upgrades reach -35, the fifth pip; a fifth is not sold
+		Assert.Equal(-35, upgrades.damage);
+		Assert.Equal(20, ship.minerals);
 	}
 
 	/// <summary>Fires the turret and reads the damage of the laser it fired, once its Start has run.</summary>
@@ -338,6 +345,8 @@ public class LevelTests
 		Game.PageIntro(3);
 		Assert.Equal(1, Game.Count("WarpPoint"));
 		Assert.Equal(1f, Time.timeScale);
+		Game.Tap(KeyCode.Return);   // the message is over: no second warp point
+		Assert.Equal(1, Game.Count("WarpPoint"));
 
 		float health = Game.Ship.PlayerHealth;
 		int booms = Game.Count("SonicBoom");
