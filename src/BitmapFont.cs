@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 /// <summary>
@@ -68,9 +69,9 @@ public class BitmapFont {
 				// 40.
 				y += lineHeight;
 			} else {
-				// Every character except '\n' must exist in the font, or this dictionary lookup
-				// throws KeyNotFoundException.
-				Glyph g = glyphs[c];
+				// A character the font does not define is left out.
+				Glyph g;
+				if (!glyphs.TryGetValue(c, out g)) {continue;}
 				Rect texCoords = GetTexCoords(c);
 				
 				// The pair's kerning moves this glyph, its second, and all that follow.
@@ -87,8 +88,8 @@ public class BitmapFont {
 	
 	//Checks if the current character exists in the font.
 	private Rect GetTexCoords(char c) {
-		Glyph glyph = glyphs[c];
-		if (glyph == null) {return new Rect();}
+		Glyph glyph;
+		if (!glyphs.TryGetValue(c, out glyph)) {return new Rect();}
 		return glyph.texCoords;
 	}
 	
@@ -118,15 +119,15 @@ public class BitmapFont {
 							string[] sizeInfo = GetXMLAttribute(glyph, "size").Split('x');
 							
 							//First we parse the information about the position of each glyph.
-							float originX = Convert.ToSingle(originInfo[0]);
-							float originY = Convert.ToSingle(originInfo[1]);
+							float originX = Convert.ToSingle(originInfo[0], CultureInfo.InvariantCulture);
+							float originY = Convert.ToSingle(originInfo[1], CultureInfo.InvariantCulture);
 							
 							//Next we parse the information about the size.
-							float sizeX = Convert.ToSingle(sizeInfo[0]);
-							float sizeY = Convert.ToSingle(sizeInfo[1]);
+							float sizeX = Convert.ToSingle(sizeInfo[0], CultureInfo.InvariantCulture);
+							float sizeY = Convert.ToSingle(sizeInfo[1], CultureInfo.InvariantCulture);
 							
 							//Next we parse the information about the advance.
-							float advance = Convert.ToSingle(GetXMLAttribute(glyph, "aw"));
+							float advance = Convert.ToSingle(GetXMLAttribute(glyph, "aw"), CultureInfo.InvariantCulture);
 							// Line height is the tallest glyph seen, so a newline steps down by
 							// that many pixels.
 							lineHeight = Mathf.Max(lineHeight, sizeY);
@@ -139,7 +140,7 @@ public class BitmapFont {
 							//We obtain the left char, the right char, and the kerning information.
 							char left = GetXMLAttribute(kernel, "left")[0];
 							char right = GetXMLAttribute(kernel, "right")[0];
-							int adjust = Convert.ToInt32(GetXMLAttribute(kernel, "adjust"));
+							int adjust = Convert.ToInt32(GetXMLAttribute(kernel, "adjust"), CultureInfo.InvariantCulture);
 							// Kerning is stored on the right glyph keyed by the left char,
 							// matching GetKerning(prev); the right glyph must already be loaded,
 							// so glyphs must come before kernpairs.

@@ -35,9 +35,10 @@ public class BitmapFontDemo : MonoBehaviour {
 		foreach (BitmapFont.Sprite sprite in bmf.GetSprites(text, 0, 0)) {
 			//Creates a new GameObject named after the glyph.
 			GameObject g = new GameObject("Glyph \""+sprite.c+"\"");
-			// Glyph y grows downward, so it is flipped against Screen.height; e.g. height 600, y
-			// 40, sprite.y 0, glyph height 20 gives 600 - 40 - 0 + 10 = 570.
-			g.transform.position = new Vector3(sprite.x+x+sprite.texCoords.width / 2, Screen.height-y-sprite.y+sprite.texCoords.height / 2, 0);
+			// Glyph y grows downward, so it is flipped against Screen.height and the centre lies half
+			// a glyph below the top edge; e.g. height 600, y 40, sprite.y 0, glyph height 20 gives
+			// 600 - 40 - 0 - 10 = 550.
+			g.transform.position = new Vector3(sprite.x+x+sprite.texCoords.width / 2, Screen.height-y-sprite.y-sprite.texCoords.height / 2, 0);
 			
 			//Send this object to the SpriteManager which will place the sprite in the scene.
 			spriteManager.AddSprite(g, sprite.texCoords.width, sprite.texCoords.height, (int)sprite.texCoords.x, (int)sprite.texCoords.y+(int)sprite.texCoords.height, (int)sprite.texCoords.width, (int)sprite.texCoords.height, false);

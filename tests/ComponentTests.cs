@@ -17,14 +17,15 @@ public class ComponentTests
 		Assert.Equal(glyphs, EngineHost.Objects.Count(g => g.name.StartsWith("Glyph")));
 		Assert.Equal(glyphs, GameObject.Find("Font Demo").GetComponent<SpriteManager>().sprites.Count);
 
-		// The Lorem text starts at x 32 and y 160 in 16x20 glyphs; each line starts back at x 32 + 8.
-		Assert.Equal(40f, Glyph('L', 800 - 160 + 10).transform.position.x);
-		Assert.Equal(40f, Glyph('N', 800 - 180 + 10).transform.position.x);
-		Assert.Equal(40f, Glyph('c', 800 - 200 + 10).transform.position.x);
-		Assert.Equal(40f, Glyph('n', 800 - 220 + 10).transform.position.x);
+		// The Lorem text starts at x 32 and y 160 in 16x20 glyphs, each centred half a glyph below its
+		// line's top; each line starts back at x 32 + 8.
+		Assert.Equal(40f, Glyph('L', 800 - 160 - 10).transform.position.x);
+		Assert.Equal(40f, Glyph('N', 800 - 180 - 10).transform.position.x);
+		Assert.Equal(40f, Glyph('c', 800 - 200 - 10).transform.position.x);
+		Assert.Equal(40f, Glyph('n', 800 - 220 - 10).transform.position.x);
 
 		// The second font (12x16, advance 10) kerns "Th" by -2: "h", the pair's second, moves 2 left, and "e" with it.
-		float y = 800 - 120 + 8;
+		float y = 800 - 120 - 8;
 		Assert.Equal(58f, Glyph('T', y).transform.position.x);
 		Assert.Equal(66f, Glyph('h', y).transform.position.x);
 		Assert.Equal(76f, Glyph('e', y).transform.position.x);
@@ -161,10 +162,10 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void AFontWithoutAGlyphForACharacterCannotLayItOut()
+	public void AFontLeavesOutACharacterItDoesNotDefine()
 	{
 		var font = new BitmapFont("<font><glyphs><glyph code=\"61\" origin=\"0,0\" size=\"8x8\" aw=\"8\"/></glyphs></font>", 0, 0);
-		Assert.Single(font.GetSprites("a", 0, 0));
-		Assert.Throws<KeyNotFoundException>(() => font.GetSprites("ab", 0, 0));
+		var sprites = font.GetSprites("aba", 0, 0);
+		Assert.Equal(new[] { 0f, 8f }, sprites.Select(s => s.x));
 	}
 }
