@@ -14,6 +14,7 @@ public class ActualPauseMenu : MonoBehaviour
 	private Vector3 spawnPos;
 	private bool paused;
 	private Quaternion menuRot;
+	private GameObject resumeObject;
 
 	private void Start()
 	{
@@ -21,6 +22,7 @@ public class ActualPauseMenu : MonoBehaviour
 		this.menuRot.x = 0f;
 		this.menuRot.y = 0f;
 		this.menuRot.z = 0f;
+		this.menuRot.w = 1f;
 	}
 
 	private void Update()
@@ -32,14 +34,13 @@ public class ActualPauseMenu : MonoBehaviour
 
 	private void detectInput()
 	{
-		// Escape pauses only on a frame when the game is not already paused; any other frame
-		// unpauses. So while Escape is held, the state flips every frame.
-		if (Input.GetKey(KeyCode.Escape) && !this.paused)
+		// Each press of Escape pauses the game, or unpauses it when it is paused.
+		if (Input.GetKeyDown(KeyCode.Escape) && !this.paused)
 		{
 			this.paused = true;
 			Time.timeScale = 0f;
 		}
-		else
+		else if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			this.paused = false;
 			Time.timeScale = 1f;
@@ -55,10 +56,14 @@ public class ActualPauseMenu : MonoBehaviour
 
 	private void spawnMenuObjects()
 	{
-		if (this.paused)
+		// One Resume object a pause, removed when the game goes on.
+		if (this.paused && this.resumeObject == null)
 		{
-			// Runs every paused frame, so a new Resume object is spawned each time.
-			UnityEngine.Object.Instantiate(this.Resume, this.spawnPos, this.menuRot);
+			this.resumeObject = (GameObject)UnityEngine.Object.Instantiate(this.Resume, this.spawnPos, this.menuRot);
+		}
+		else if (!this.paused && this.resumeObject != null)
+		{
+			UnityEngine.Object.Destroy(this.resumeObject);
 		}
 	}
 }

@@ -27,9 +27,9 @@ public class Enemy : Basic_Enemy {
         Vector3 targetDir = (Target.transform.position - myTransform.position).normalized;
         float forwardAmount = Vector3.Dot(targetDir, myTransform.forward);
 
-        // Translate works in local space by default, so passing the world forward vector moves the
-        // enemy along an axis that is turned twice.
-        myTransform.Translate(myTransform.forward * speed * Time.deltaTime);
+        // Translate works in local space by default, so the local forward moves the enemy along
+        // the way it faces.
+        myTransform.Translate(Vector3.forward * speed * Time.deltaTime);
         // Slerp with rate times deltaTime eases the turn. If a frame takes longer than 0.25 s the
         // factor reaches 1 and the enemy snaps straight at the player.
         myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(Target.transform.position - myTransform.position), rotationSpeed * Time.deltaTime);

@@ -78,7 +78,8 @@ public class EngineAnimation : MonoBehaviour
             GetComponent<Renderer>().material.mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, 0f);
         }
 
-        if (script.engine && script.animationPlay)
+        // The idle row is for an engine that is on but not thrusting, as in NewEngineAnimation.
+        if (script.engine && !script.animationPlay)
         {
             GetComponent<Renderer>().material.mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, 0.25f);
         }
@@ -177,7 +178,7 @@ public class EngineAnimation : MonoBehaviour
                     timer = 0.1f;
                 }
 
-                if (GetComponent<Renderer>().material.mainTextureOffset.y == 0.5f && timerEngine == 0)
+                else if (GetComponent<Renderer>().material.mainTextureOffset.y == 0.5f && timerEngine == 0)
                 {
                     GetComponent<Renderer>().material.mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, 0.75f);
                     timer = 0.1f;

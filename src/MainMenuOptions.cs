@@ -9,8 +9,8 @@ public class MainMenuOptions : MonoBehaviour {
 	private Vector3 cameraAlt;
 	
 	private Vector3 scale;
-	private float originalWidth;
-	private float originalHeight;
+	private float originalWidth = 300f;
+	private float originalHeight = 200f;
 	private int x;
 	private float sfxVolume;
 	public GUISkin test;
@@ -82,8 +82,8 @@ public class MainMenuOptions : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The box is laid out in a originalWidth by originalHeight space and scaled to the screen.
-	/// Neither field is set in the shown code; while they are zero the scale divides by zero.
+	/// The box is laid out in a originalWidth by originalHeight space, 300 by 200 as in the other
+	/// menus, and scaled to the screen.
 	/// </summary>
 	void OnGUI(){
 		//BG box
@@ -94,7 +94,7 @@ public class MainMenuOptions : MonoBehaviour {
 		// The previous GUI matrix is kept and restored, so the scaling affects only this box.
 		var svMat = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);	
-		// The 111 by 83 box is centred: with an 800 by 600 layout its corner is at (344.5, 258.5).
+		// The 111 by 83 box is centred: in the 300 by 200 layout its corner is at (94.5, 58.5).
 		GUI.Box(new Rect(originalWidth / 2 - (111f/2),originalHeight / 2 - (83f / 2), 111,83), string.Empty, OptionsBGStyle);
 		GUI.matrix = svMat;
 	}

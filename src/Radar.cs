@@ -102,7 +102,8 @@ public class Radar : MonoBehaviour {
 	void OnGUI() {
 		
 		if(radarType != RadarTypes.Transparent){
-			Rect radarRect = new Rect(_radarCenter.x - (_radarWidth/1.7f), _radarCenter.y - (_radarHeight/1.5f), _radarWidth, _radarHeight);
+			// Centred on _radarCenter, where the rings, the centre mark and the blips are placed.
+			Rect radarRect = new Rect(_radarCenter.x - (_radarWidth/2f), _radarCenter.y - (_radarHeight/2f), _radarWidth, _radarHeight);
 			GUI.DrawTexture(radarRect, radarTexture);
 		}
 		

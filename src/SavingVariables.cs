@@ -38,10 +38,11 @@ public class SavingVariables : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Writes the keys Player.Start reads back. A saved 0 health or shields is treated there as
-	/// unset.
+	/// Writes the keys Player.Start reads back, as the ship and turret stand now. A saved 0 health
+	/// or shields is treated there as unset.
 	/// </summary>
 	void setVariables(){
+		getVariables();
 		PlayerPrefs.SetInt ("Minerals", minerals);
 		PlayerPrefs.SetFloat ("PlayerHealth", playerHealth);
 		PlayerPrefs.SetFloat ("Shields", shields);

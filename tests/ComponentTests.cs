@@ -45,13 +45,72 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void EnemyTurnsToFaceThePlayer()
+	public void EnemyTurnsToFaceThePlayerAndFliesAtIt()
 	{
 		var enemy = Scene<Enemy>(new Vector3(0, 5, 0));
 		EngineHost.Frames(60);
-		var toPlayer = (GameObject.Find("Player").transform.position - enemy.transform.position).normalized;
-		Assert.True(Vector3.Dot(enemy.transform.forward, toPlayer) > 0.9f);
+		var toPlayer = GameObject.Find("Player").transform.position - enemy.transform.position;
+		Assert.True(Vector3.Dot(enemy.transform.forward, toPlayer.normalized) > 0.9f);
+		Assert.True(toPlayer.magnitude < 4);
 		Assert.Equal(20, enemy.GetComponent<Enemy>().health);
+	}
+
+	[Fact]
+	public void ActualPauseMenuPausesOnEscapeWithOneResumeObjectUntilEscapeAgain()
+	{
+		var menu = Scene<ActualPauseMenu>(Vector3.zero).GetComponent<ActualPauseMenu>();
+		menu.Resume = EngineHost.Prefab("Resume");
+		int Resumes() => EngineHost.Objects.Count(g => g.name == "Resume(Clone)");
+		EngineHost.Press(KeyCode.Escape);
+		EngineHost.Frames(4);
+		EngineHost.Release(KeyCode.Escape);
+		EngineHost.Frames(2);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(1, Resumes());
+		Game.Tap(KeyCode.Escape);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0, Resumes());
+	}
+
+	[Fact]
+	public void EngineAnimationShowsIdleThenSwapsTheTwoThrustRowsWhileThrusting()
+	{
+		Game.PlayLevel("Level1");
+		var flame = new GameObject("Old Engine");
+		flame.AddComponent<Renderer>();
+		flame.AddComponent<EngineAnimation>();
+		EngineHost.Frame();
+		float Row() => flame.GetComponent<Renderer>().material.mainTextureOffset.y;
+		Assert.Equal(0.25f, Row());
+		Game.Ship.PlayerSpeed = 3;   // above the 0.2 at which the animation falls back to idle
+		EngineHost.Press(KeyCode.W);
+		var rows = new List<float>();
+		for (int i = 0; i < 40; i++) { EngineHost.Frame(); rows.Add(Row()); }
+		Assert.DoesNotContain(0.25f, rows);
+		Assert.True(rows.Count(r => r == 0.75f) > 10 && rows.Count(r => r == 0.5f) > 10);
+	}
+
+	[Fact]
+	public void RadarCentresItsRingsOnTheCentreMark()
+	{
+		var radar = Scene<Radar>(Vector3.zero).GetComponent<Radar>();
+		radar.radarType = Radar.RadarTypes.Round;
+		radar.radarCenterActive = true;
+		EngineHost.Frame();
+		var rings = EngineHost.ScreenList.Where(i => i.Kind == "Texture").Select(i => i.Rect).ToList();
+		Assert.Equal(2, rings.Count);
+		Assert.Equal((rings[1].x + rings[1].width / 2, rings[1].y + rings[1].height / 2), (rings[0].x + rings[0].width / 2, rings[0].y + rings[0].height / 2));
+	}
+
+	[Fact]
+	public void MainMenuOptionsDrawsItsBoxCentredOnTheScreen()
+	{
+		EngineHost.Reset();
+		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+		new GameObject("Options").AddComponent<MainMenuOptions>();
+		EngineHost.Frame();
+		var box = EngineHost.ScreenList.Single(i => i.Kind == "Box").Rect;
+		Assert.Equal((378f, 234f, 444f, 332f), (box.x, box.y, box.width, box.height));
 	}
 
 	[Fact]
