@@ -183,8 +183,7 @@ public class LevelTests
 		bottomCentre.radarLocation = PauseMenu.RadarLocations.BottomCenter;
 		bottomCentre.radarCenterActive = true;
 		EngineHost.Frame();
-		Assert.True(BlipAtNow(594, 698));   // the centre mark, (150, 176) of the 300x200 layout
-		bool BlipAtNow(float x, float y) => EngineHost.ScreenList.Any(b => b.Kind == "Texture" && b.Rect.x == x && b.Rect.y == y);
+		Assert.Contains(EngineHost.ScreenList, b => b.Kind == "Texture" && b.Rect.x == 594 && b.Rect.y == 698);   // the centre mark, (150, 176) of the 300x200 layout
 	}
 
 	[Fact]
@@ -280,7 +279,7 @@ public class LevelTests
 		for (int i = 0; i < 100; i++) Game.SpawnOnShip(mineral);
 		EngineHost.Frame();
 		Game.Tap(KeyCode.Tab);
-		for (int i = 0; i < 5; i++) Game.Click(434, 309);   // four more upgrades reach -35, the fifth pip; a fifth is not sold
+		for (int i = 0; i < 5; i++) Game.Click(434, 309);   // four clicks reach -35, all five pips lit; the fifth sells nothing
 		Assert.Equal(-35, upgrades.damage);
 		Assert.Equal(20, ship.minerals);
 	}
