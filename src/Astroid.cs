@@ -58,11 +58,11 @@ public class Astroid : MonoBehaviour {
 	void findDistance(){
 	}
 	
-	void OnTriggerEnter(Collider Asteroid){
-		if(Asteroid.gameObject.CompareTag("Astroid")){
+	void OnTriggerEnter(Collider other){
+		if(other.gameObject.CompareTag("Astroid")){
 			// The other body's velocity is taken before this one is stopped, so this asteroid is
 			// sent off along the other's path.
-			Vector3 rigCheck = Asteroid.GetComponent<Rigidbody>().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody>().velocity;
 			
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			
@@ -76,15 +76,15 @@ public class Astroid : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
 		
-		if(Asteroid.gameObject.CompareTag("Med_Asteroid")){
+		if(other.gameObject.CompareTag("Med_Asteroid")){
 			asteroidSpeed--;
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
-		if(Asteroid.gameObject.CompareTag("Small_Asteroid")){
+		if(other.gameObject.CompareTag("Small_Asteroid")){
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
-		if(Asteroid.gameObject.CompareTag("Rare_Asteroid")){
-			Vector3 rigCheck = Asteroid.GetComponent<Rigidbody>().velocity;
+		if(other.gameObject.CompareTag("Rare_Asteroid")){
+			Vector3 rigCheck = other.GetComponent<Rigidbody>().velocity;
 			
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			
@@ -96,7 +96,7 @@ public class Astroid : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
 		
-		if(Asteroid.gameObject.CompareTag("Player")){
+		if(other.gameObject.CompareTag("Player")){
 			// Subtracting each component from itself clears the direction before the player's
 			// velocity is added.
 			moveDirection.x -= moveDirection.x;
@@ -104,8 +104,8 @@ public class Astroid : MonoBehaviour {
 			
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			
-			moveDirection.x += Asteroid.GetComponent<Rigidbody>().velocity.x;
-			moveDirection.y += Asteroid.GetComponent<Rigidbody>().velocity.y;
+			moveDirection.x += other.GetComponent<Rigidbody>().velocity.x;
+			moveDirection.y += other.GetComponent<Rigidbody>().velocity.y;
 			
 			asteroidSpeed++;
 			GetComponent<Rigidbody>().AddForce(moveDirection * explMod);

@@ -34,15 +34,15 @@ public Transform myTransform;
 		}
 	}
 	
-	void OnTriggerEnter(Collider player)
+	void OnTriggerEnter(Collider other)
 	{
-		if(player.gameObject.CompareTag("Player"))
+		if(other.gameObject.CompareTag("Player"))
 		{
 
 		}
 		
 		// When two tiles overlap both run this, so both may be destroyed and leave a gap.
-		if(player.gameObject.CompareTag("Background"))
+		if(other.gameObject.CompareTag("Background"))
 		{
 			Destroy(gameObject);
 		}

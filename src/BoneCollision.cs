@@ -34,12 +34,12 @@ public class BoneCollision : MonoBehaviour {
         }
     }
 
-    void OnTriggerEnter( Collider Asteroid )
+    void OnTriggerEnter( Collider other )
     {
-        if (Asteroid.gameObject.CompareTag("Player"))
+        if (other.gameObject.CompareTag("Player"))
         {
             // Each contact with the player costs 5 health.
-            Player health = (Player)Asteroid.GetComponent("Player");
+            Player health = (Player)other.GetComponent("Player");
             health.AddjustCurrentHealth(-5);
             Debug.Log("hit");
             // The player's velocity is added here; Update caps the sum back to 4 on a later frame.
@@ -52,16 +52,16 @@ public class BoneCollision : MonoBehaviour {
             spawnLocation.z = -4.5f;
             Instantiate(SonicBoom, spawnLocation, Quaternion.identity);
         }
-        if (Asteroid.gameObject.CompareTag("Bone"))
+        if (other.gameObject.CompareTag("Bone"))
         {
             Debug.Log("hit");
-            this.GetComponent<Rigidbody>().velocity += Asteroid.GetComponent<Rigidbody>().velocity;
+            this.GetComponent<Rigidbody>().velocity += other.GetComponent<Rigidbody>().velocity;
         }
-        if(Asteroid.gameObject.CompareTag("Astroid") || Asteroid.gameObject.CompareTag("Med_Asteroid")
-           || Asteroid.gameObject.CompareTag("Small_Asteroid") || Asteroid.gameObject.CompareTag("Rare_Asteroid"))
+        if(other.gameObject.CompareTag("Astroid") || other.gameObject.CompareTag("Med_Asteroid")
+           || other.gameObject.CompareTag("Small_Asteroid") || other.gameObject.CompareTag("Rare_Asteroid"))
         {
             Debug.Log("hit");
-            this.GetComponent<Rigidbody>().velocity += Asteroid.GetComponent<Rigidbody>().velocity;
+            this.GetComponent<Rigidbody>().velocity += other.GetComponent<Rigidbody>().velocity;
         }
     }
     

@@ -115,11 +115,11 @@ public class FragmentControl : MonoBehaviour {
 			direction1 = 4;
 		}
 	}
-	void OnTriggerEnter(Collider Asteroid){
+	void OnTriggerEnter(Collider other){
 		// Every tag listed is bounced the same way. The other collider needs a Rigidbody,
 		// otherwise GetComponent returns null and reading its velocity throws.
-		if(Asteroid.gameObject.CompareTag("Astroid") || Asteroid.gameObject.CompareTag("Med_Asteroid") || Asteroid.gameObject.CompareTag("Player") || Asteroid.gameObject.CompareTag("Small_Asteroid") || Asteroid.gameObject.CompareTag("Rare_Asteroid")){
-			Vector3 rigCheck = Asteroid.GetComponent<Rigidbody>().velocity;
+		if(other.gameObject.CompareTag("Astroid") || other.gameObject.CompareTag("Med_Asteroid") || other.gameObject.CompareTag("Player") || other.gameObject.CompareTag("Small_Asteroid") || other.gameObject.CompareTag("Rare_Asteroid")){
+			Vector3 rigCheck = other.GetComponent<Rigidbody>().velocity;
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			moveDirection.x = rigCheck.x;
 			moveDirection.y = rigCheck.y;

@@ -83,43 +83,43 @@ public class Laser : MonoBehaviour {
 	/// Each tag is checked separately, so every branch destroys this object but later checks still
 	/// run in the same call.
 	/// </summary>
-	void OnTriggerEnter(Collider asteroid) {
-		if (asteroid.gameObject.CompareTag ("Enemy")) {
+	void OnTriggerEnter(Collider other) {
+		if (other.gameObject.CompareTag ("Enemy")) {
 			explodePlay();
-			Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+			Instantiate(LaserImpact, other.transform.position, transform.rotation);
 			Destroy(this.gameObject);
 				}
-		if(asteroid.gameObject.CompareTag ("Astroid")) {
+		if(other.gameObject.CompareTag ("Astroid")) {
 
-            target = asteroid.gameObject;
+            target = other.gameObject;
             // Regular asteroid hits also count toward the player's score and mined count.
             Astroid selectedAstroid = (Astroid)target.GetComponent("Astroid");
             selectedAstroid.AddjustAstroidHealth(damage);
 
-            Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+            Instantiate(LaserImpact, other.transform.position, transform.rotation);
             player = GameObject.FindGameObjectWithTag("Player");
             Player minScore = (Player)player.GetComponent("Player");
             minScore.astroidDestroy();
             minScore.ScoreIncrease();
             Destroy(this.gameObject);
         }
-        if (asteroid.gameObject.CompareTag("Rare_Asteroid"))
+        if (other.gameObject.CompareTag("Rare_Asteroid"))
         {
-            target = asteroid.gameObject;
+            target = other.gameObject;
            RareAsteroid selectedAstroid = (RareAsteroid)target.GetComponent("RareAsteroid");
             selectedAstroid.AddjustAstroidHealth(damage);
-            Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+            Instantiate(LaserImpact, other.transform.position, transform.rotation);
             Player minScore = (Player)Player.GetComponent("Player");
             minScore.astroidDestroy();
 			Destroy(this.gameObject);
 		}
 
-		if (asteroid.gameObject.CompareTag ("Med_Asteroid")) {
-			target = asteroid.gameObject;
+		if (other.gameObject.CompareTag ("Med_Asteroid")) {
+			target = other.gameObject;
 			Med_Asteroid selectedAstroid = (Med_Asteroid)target.GetComponent("Med_Asteroid");
 			selectedAstroid.AddjustAstroidHealth(damage);
 			explodePlay();
-			Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+			Instantiate(LaserImpact, other.transform.position, transform.rotation);
 
 			player = GameObject.FindGameObjectWithTag("Player");
 			Player minScore = (Player)player.GetComponent("Player");
@@ -129,14 +129,14 @@ public class Laser : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 
-		       if (asteroid.gameObject.CompareTag ("Small_Asteroid")) {
-			target = asteroid.gameObject;
+		       if (other.gameObject.CompareTag ("Small_Asteroid")) {
+			target = other.gameObject;
 			Small_Asteroid selectedAstroid = (Small_Asteroid)target.GetComponent("Small_Asteroid");
 			selectedAstroid.AddjustAstroidHealth(damage);
 
 			GetComponent<AudioSource>().PlayOneShot (explosion1);
 			
-			Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+			Instantiate(LaserImpact, other.transform.position, transform.rotation);
 
 			player = GameObject.FindGameObjectWithTag("Player");
 			Player minScore = (Player)player.GetComponent("Player");
@@ -145,58 +145,58 @@ public class Laser : MonoBehaviour {
 
 			Destroy(this.gameObject);
 		}
-        if (asteroid.gameObject.CompareTag("Fragment"))
+        if (other.gameObject.CompareTag("Fragment"))
         {
 			GetComponent<AudioSource>().PlayOneShot (explosion1);			
-			Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+			Instantiate(LaserImpact, other.transform.position, transform.rotation);
             Player selectedPlayer = (Player)Player.GetComponent("Player");
             selectedPlayer.playExplosionSound();
-            Destroy(asteroid.gameObject);
+            Destroy(other.gameObject);
 			Destroy(this.gameObject);
 		}
-        if (asteroid.gameObject.CompareTag("RareFrag"))
+        if (other.gameObject.CompareTag("RareFrag"))
         {
 			GetComponent<AudioSource>().PlayOneShot (explosion1);			
-			Instantiate(LaserImpact, asteroid.transform.position, transform.rotation);
+			Instantiate(LaserImpact, other.transform.position, transform.rotation);
             Player selectedPlayer = (Player)Player.GetComponent("Player");
             selectedPlayer.playExplosionSound();
-            Destroy(asteroid.gameObject);
+            Destroy(other.gameObject);
 			Destroy(this.gameObject);
 		}
-        if (asteroid.gameObject.CompareTag("EyeSpawner"))
+        if (other.gameObject.CompareTag("EyeSpawner"))
         {
 			GetComponent<AudioSource>().PlayOneShot (explosion1);
 			Instantiate(LaserImpact, transform.position, transform.rotation);
-            EyeSpawnerHealth eyespawner = (EyeSpawnerHealth)asteroid.GetComponent("EyeSpawnerHealth");
+            EyeSpawnerHealth eyespawner = (EyeSpawnerHealth)other.GetComponent("EyeSpawnerHealth");
             eyespawner.AddjustCurrentHealth(damage);
 			Destroy(this.gameObject);
 		}
 
-        if (asteroid.gameObject.CompareTag("EyeSpawner2"))
+        if (other.gameObject.CompareTag("EyeSpawner2"))
         {
 			GetComponent<AudioSource>().PlayOneShot (explosion1);
 			Instantiate(LaserImpact, transform.position, transform.rotation);
             // This tag sits on a child collider; health lives on the parent.
-            EyeSpawnerHealth eyespawner = (EyeSpawnerHealth)asteroid.transform.parent.GetComponent("EyeSpawnerHealth");
+            EyeSpawnerHealth eyespawner = (EyeSpawnerHealth)other.transform.parent.GetComponent("EyeSpawnerHealth");
             eyespawner.AddjustCurrentHealth(damage);
 			Destroy(this.gameObject);
 		}
 
-        if (asteroid.gameObject.CompareTag("Bone"))
+        if (other.gameObject.CompareTag("Bone"))
         {
 			GetComponent<AudioSource>().PlayOneShot (explosion1);
 			Instantiate(LaserImpact, transform.position, transform.rotation);
             BoneSpawner BS = (BoneSpawner)Camera.main.GetComponent("BoneSpawner");
             BS.countReduce();
-            Destroy(asteroid.gameObject);
+            Destroy(other.gameObject);
 			Destroy(this.gameObject);
 		}
         
-		if (asteroid.gameObject.CompareTag("SonicBoom"))
+		if (other.gameObject.CompareTag("SonicBoom"))
 		{
 			GetComponent<AudioSource>().PlayOneShot (explosion1);
 			Instantiate(LaserImpact, transform.position, transform.rotation);
-			SonicBoomAI sonicBoomAI = (SonicBoomAI)asteroid.GetComponent("SonicBoomAI");
+			SonicBoomAI sonicBoomAI = (SonicBoomAI)other.GetComponent("SonicBoomAI");
 			sonicBoomAI.adjCurrentHealth(damage);
 			Destroy(this.gameObject);
 		}       

@@ -64,9 +64,9 @@ public class Med_Asteroid : MonoBehaviour {
 		}
 	}
 	
-	void OnTriggerEnter(Collider Asteroid){
-		if(Asteroid.gameObject.CompareTag("Astroid")){
-			Vector3 rigCheck = Asteroid.GetComponent<Rigidbody>().velocity;
+	void OnTriggerEnter(Collider other){
+		if(other.gameObject.CompareTag("Astroid")){
+			Vector3 rigCheck = other.GetComponent<Rigidbody>().velocity;
 			
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			
@@ -79,8 +79,8 @@ public class Med_Asteroid : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
 		
-		if(Asteroid.gameObject.CompareTag("Med_Asteroid")){
-			Vector3 rigCheck = Asteroid.GetComponent<Rigidbody>().velocity;
+		if(other.gameObject.CompareTag("Med_Asteroid")){
+			Vector3 rigCheck = other.GetComponent<Rigidbody>().velocity;
 			
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			
@@ -91,11 +91,11 @@ public class Med_Asteroid : MonoBehaviour {
 			GetComponent<Rigidbody>().AddForce(moveDirection * explMod);
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
-		if(Asteroid.gameObject.CompareTag("Small_Asteroid")){
+		if(other.gameObject.CompareTag("Small_Asteroid")){
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
-		if(Asteroid.gameObject.CompareTag("Rare_Asteroid")){
-			Vector3 rigCheck = Asteroid.GetComponent<Rigidbody>().velocity;
+		if(other.gameObject.CompareTag("Rare_Asteroid")){
+			Vector3 rigCheck = other.GetComponent<Rigidbody>().velocity;
 			
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			
@@ -107,14 +107,14 @@ public class Med_Asteroid : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot(collision1);
 		}
 		
-		if(Asteroid.gameObject.CompareTag("Player")){
+		if(other.gameObject.CompareTag("Player")){
 			moveDirection.x -= moveDirection.x;
 			moveDirection.y -= moveDirection.y;
 			
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
 			
-			moveDirection.x += Asteroid.GetComponent<Rigidbody>().velocity.x;
-			moveDirection.y += Asteroid.GetComponent<Rigidbody>().velocity.y;
+			moveDirection.x += other.GetComponent<Rigidbody>().velocity.x;
+			moveDirection.y += other.GetComponent<Rigidbody>().velocity.y;
 			
 			asteroidSpeed++;
 			GetComponent<Rigidbody>().AddForce(moveDirection * explMod);

@@ -588,9 +588,9 @@ public class Player : MonoBehaviour {
 	}
 
 	//If player collides with something specific, will deal with that collision or interaction appropriately
-	void OnTriggerEnter (Collider Asteroid)
+	void OnTriggerEnter (Collider other)
 	{
-		if (Asteroid.gameObject.CompareTag("Astroid"))
+		if (other.gameObject.CompareTag("Astroid"))
 		{ 
 			asteroidDamage = -30;
 			guiGlitch();
@@ -603,7 +603,7 @@ public class Player : MonoBehaviour {
 			playerSoundController.collisionPlay();
 		}
 		
-		if (Asteroid.gameObject.CompareTag("Med_Asteroid"))
+		if (other.gameObject.CompareTag("Med_Asteroid"))
 		{
 			asteroidDamage = -20;
 			GetComponent<AudioSource>().PlayOneShot(collision1);
@@ -617,7 +617,7 @@ public class Player : MonoBehaviour {
 			playerSoundController.collisionPlay();
 		}
 		
-		if (Asteroid.gameObject.CompareTag("Small_Asteroid"))
+		if (other.gameObject.CompareTag("Small_Asteroid"))
 		{
 			asteroidDamage = -10;
 			GetComponent<AudioSource>().PlayOneShot(collision1);
@@ -631,7 +631,7 @@ public class Player : MonoBehaviour {
 			playerSoundController.collisionPlay();
 		}
 		
-		if (Asteroid.gameObject.CompareTag("Rare_Asteroid"))
+		if (other.gameObject.CompareTag("Rare_Asteroid"))
 		{
 			asteroidDamage = -30;
 			GetComponent<AudioSource>().PlayOneShot(collision1);
@@ -645,7 +645,7 @@ public class Player : MonoBehaviour {
 			playerSoundController.collisionPlay();
 		}
 
-		if (Asteroid.gameObject.CompareTag("Fragment"))
+		if (other.gameObject.CompareTag("Fragment"))
 		{
 			asteroidDamage = -5;
 			GetComponent<AudioSource>().PlayOneShot(collision1);
@@ -664,21 +664,21 @@ public class Player : MonoBehaviour {
 		mineralSignRotation.z = 0;
 		mineralSignRotation.w = 1;
 		//Deal with interactions with collectible mineral
-		if (Asteroid.gameObject.CompareTag("Mineral"))
+		if (other.gameObject.CompareTag("Mineral"))
 		{
 			minerals += 1;
 			Instantiate(mineralPlus10, transform.position, mineralSignRotation);
-			Destroy(Asteroid.gameObject);
+			Destroy(other.gameObject);
 		}
 		
 		//Deal with interactions with collectible scrap
-		if (Asteroid.gameObject.CompareTag("Scrap"))
+		if (other.gameObject.CompareTag("Scrap"))
 		{
 			AddjustCurrentHealth(10);
 			Instantiate(hullPlus10, transform.position, mineralSignRotation);
 			ScrapSpawner scrapSpawner = (ScrapSpawner)GetComponent("ScrapSpawner");
 			scrapSpawner.countReduce();
-			Destroy(Asteroid.gameObject);
+			Destroy(other.gameObject);
 			// Build index 2 holds the tutorial level controller; the first scrap pickup there
 			// triggers its text.
 			if(Application.loadedLevel == 2)
@@ -694,7 +694,7 @@ public class Player : MonoBehaviour {
 		}
 		
 		//Deal with interaction with aliens - farther away
-		if (Asteroid.gameObject.CompareTag("EyeSpawner") || (Asteroid.gameObject.CompareTag("EyeSpawner2")) )
+		if (other.gameObject.CompareTag("EyeSpawner") || (other.gameObject.CompareTag("EyeSpawner2")) )
 		{
 			// v - 2v is the reversed velocity. The ship is stopped, then pushed back along that
 			// reversed direction with double force.
@@ -709,7 +709,7 @@ public class Player : MonoBehaviour {
 		}
 
 		//Deal with interaction with aliens - closer in
-		if (Asteroid.gameObject.CompareTag("Bone"))
+		if (other.gameObject.CompareTag("Bone"))
 		{
 			PlayerSoundController playerSoundController = (PlayerSoundController)GetComponent("PlayerSoundController");
 			playerSoundController.collisionPlay();

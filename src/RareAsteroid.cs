@@ -86,14 +86,14 @@ public class RareAsteroid : MonoBehaviour
 		}
 
 	}
-	void OnTriggerEnter(Collider Asteroid)
+	void OnTriggerEnter(Collider other)
 	{
 
 		// Against large or rare rocks, current velocity is zeroed and the other body's x/y
 		// velocity, times 60, is taken as a new push.
-		if (Asteroid.gameObject.CompareTag ("Astroid")) 
+		if (other.gameObject.CompareTag ("Astroid")) 
 		{
-			Vector3 Direction3 = Asteroid.GetComponent<Rigidbody> ().velocity;
+			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
 			moveDirection.x = Direction3.x;
 			moveDirection.y = Direction3.y;
@@ -102,7 +102,7 @@ public class RareAsteroid : MonoBehaviour
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
 		}
 
-		if (Asteroid.gameObject.CompareTag ("Med_Asteroid")) 
+		if (other.gameObject.CompareTag ("Med_Asteroid")) 
 		{
 			// A medium rock only lowers the speed factor; it can reach zero or below, and Movement
 			// bumps zero back to 1 but lets negatives through.
@@ -111,14 +111,14 @@ public class RareAsteroid : MonoBehaviour
 		}
 
 
-		if (Asteroid.gameObject.CompareTag ("Small_Asteroid")) 
+		if (other.gameObject.CompareTag ("Small_Asteroid")) 
 		{
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
 		}
 
-		if (Asteroid.gameObject.CompareTag ("Rare_Asteroid")) 
+		if (other.gameObject.CompareTag ("Rare_Asteroid")) 
 		{
-			Vector3 Direction3 = Asteroid.GetComponent<Rigidbody> ().velocity;
+			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
 			moveDirection.x = Direction3.x;
 			moveDirection.y = Direction3.y;
@@ -127,15 +127,15 @@ public class RareAsteroid : MonoBehaviour
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
 		}
 
-		if (Asteroid.gameObject.CompareTag ("Player")) 
+		if (other.gameObject.CompareTag ("Player")) 
 		{
 			// Clears moveDirection before taking on the ship's velocity, so the ship pushes the
 			// rock along its own heading.
 			this.moveDirection.x = this.moveDirection.x - this.moveDirection.x;
 			this.moveDirection.y = this.moveDirection.y - this.moveDirection.y;
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
-			this.moveDirection.x = this.moveDirection.x + Asteroid.GetComponent<Rigidbody>().velocity.x;
-			this.moveDirection.y = this.moveDirection.y + Asteroid.GetComponent<Rigidbody>().velocity.y;
+			this.moveDirection.x = this.moveDirection.x + other.GetComponent<Rigidbody>().velocity.x;
+			this.moveDirection.y = this.moveDirection.y + other.GetComponent<Rigidbody>().velocity.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			GetComponent<Rigidbody> ().AddForce (moveDirection * explMod);
 			GetComponent<AudioSource> ().PlayOneShot (collision1);

@@ -217,11 +217,11 @@ public class RareFragmentControl : MonoBehaviour
 		  
 	  }
   
-	void OnTriggerEnter (Collider Asteroid)
+	void OnTriggerEnter (Collider other)
 	{
-		if (Asteroid.gameObject.CompareTag ("Astroid") || Asteroid.gameObject.CompareTag ("Med_Asteroid") ||Asteroid.gameObject.CompareTag ("Player") ||Asteroid.gameObject.CompareTag ("Small_Asteroid")) 
+		if (other.gameObject.CompareTag ("Astroid") || other.gameObject.CompareTag ("Med_Asteroid") ||other.gameObject.CompareTag ("Player") ||other.gameObject.CompareTag ("Small_Asteroid")) 
 		{
-			Vector3 Direction3 = Asteroid.GetComponent<Rigidbody> ().velocity;
+			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
 			moveDirection.x = Direction3.x;
 			moveDirection.y = Direction3.y;
@@ -236,13 +236,13 @@ public class RareFragmentControl : MonoBehaviour
 		
 		// A laser removes both the fragment and the laser; the explosion clip is played on the
 		// player's AudioSource, which outlives the fragment.
-		if(Asteroid.gameObject.CompareTag("Laser"))
+		if(other.gameObject.CompareTag("Laser"))
 		{
 			mineralSetter();
 			mineralSpawner();
 			player.GetComponent<AudioSource> ().PlayOneShot (explosion);
 		Destroy(this.gameObject);
-		Destroy(Asteroid.gameObject);
+		Destroy(other.gameObject);
 		}
 	
 	}

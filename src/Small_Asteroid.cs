@@ -84,12 +84,12 @@ public class Small_Asteroid : MonoBehaviour
 	{
 	}
 
-	void OnTriggerEnter(Collider Asteroid)
+	void OnTriggerEnter(Collider other)
 	{
 		
-		if (Asteroid.gameObject.CompareTag ("Astroid")) 
+		if (other.gameObject.CompareTag ("Astroid")) 
 		{
-			Vector3 Direction3 = Asteroid.GetComponent<Rigidbody> ().velocity;
+			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
 			moveDirection.x = Direction3.x;
 			moveDirection.y = Direction3.y;
@@ -100,9 +100,9 @@ public class Small_Asteroid : MonoBehaviour
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
 		}
 
-		if (Asteroid.gameObject.CompareTag ("Med_Asteroid")) 
+		if (other.gameObject.CompareTag ("Med_Asteroid")) 
 		{
-			Vector3 Direction3 = Asteroid.GetComponent<Rigidbody> ().velocity;
+			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
 			moveDirection.x = Direction3.x;
 			moveDirection.y = Direction3.y;
@@ -112,9 +112,9 @@ public class Small_Asteroid : MonoBehaviour
 		}
 
 
-		if (Asteroid.gameObject.CompareTag ("Small_Asteroid")) 
+		if (other.gameObject.CompareTag ("Small_Asteroid")) 
 		{
-			Vector3 Direction3 = Asteroid.GetComponent<Rigidbody> ().velocity;
+			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
 			moveDirection.x = Direction3.x;
 			moveDirection.y = Direction3.y;
@@ -123,9 +123,9 @@ public class Small_Asteroid : MonoBehaviour
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
 		}
 
-		if (Asteroid.gameObject.CompareTag ("Rare_Asteroid")) 
+		if (other.gameObject.CompareTag ("Rare_Asteroid")) 
 		{
-			Vector3 Direction3 = Asteroid.GetComponent<Rigidbody> ().velocity;
+			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
 			moveDirection.x = Direction3.x;
 			moveDirection.y = Direction3.y;
@@ -134,13 +134,13 @@ public class Small_Asteroid : MonoBehaviour
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
 		}
 		
-		if (Asteroid.gameObject.CompareTag ("Player")) 
+		if (other.gameObject.CompareTag ("Player")) 
 		{
 			this.moveDirection.x = this.moveDirection.x - this.moveDirection.x;
 			this.moveDirection.y = this.moveDirection.y - this.moveDirection.y;
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * 0;
-			this.moveDirection.x = this.moveDirection.x + Asteroid.GetComponent<Rigidbody>().velocity.x;
-			this.moveDirection.y = this.moveDirection.y + Asteroid.GetComponent<Rigidbody>().velocity.y;
+			this.moveDirection.x = this.moveDirection.x + other.GetComponent<Rigidbody>().velocity.x;
+			this.moveDirection.y = this.moveDirection.y + other.GetComponent<Rigidbody>().velocity.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			GetComponent<Rigidbody> ().AddForce (moveDirection * explMod);
 			GetComponent<AudioSource> ().PlayOneShot (collision1);

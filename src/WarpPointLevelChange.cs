@@ -72,8 +72,8 @@ public class WarpPointLevelChange : MonoBehaviour {
 			PlayerPrefs.SetInt ("ShieldsOn", areShieldsOn);
 		}
 	}
-	void OnTriggerEnter(Collider player)	{
-		if (player.gameObject.CompareTag ("Player")) {
+	void OnTriggerEnter(Collider other)	{
+		if (other.gameObject.CompareTag ("Player")) {
 			// Values must be read before saving; setVariables only writes the fields getVariables
 			// filled.
 			getVariables();
