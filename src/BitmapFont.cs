@@ -60,11 +60,11 @@ public class BitmapFont {
 		char prev = (char)0;
 		
 		// Remember the starting x so each '\n' returns to it.
-		float temp = x;
+		float startX = x;
 		
 		foreach (char c in text) {
 			if (c == '\n') {
-				x = temp;
+				x = startX;
 				// y grows by one line per newline, e.g. lineHeight 20 puts the third line at y +
 				// 40.
 				y += lineHeight;

@@ -68,10 +68,10 @@ public class BoneCollision : MonoBehaviour {
 
     void  destroyBone()
     {
-        // BoneSpawner must be on the main camera, or BS is null here.
-        BoneSpawner BS =  (BoneSpawner)Camera.main.GetComponent("BoneSpawner");
+        // BoneSpawner must be on the main camera, or boneSpawner is null here.
+        BoneSpawner boneSpawner =  (BoneSpawner)Camera.main.GetComponent("BoneSpawner");
         // The count drops before Destroy, so the spawner can refill the slot.
-        BS.countReduce();
+        boneSpawner.countReduce();
         Destroy(gameObject);
     }
 }

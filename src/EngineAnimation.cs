@@ -99,11 +99,11 @@ public class EngineAnimation : MonoBehaviour
                 timerEngine -= Time.deltaTime;
             }
 
-            Vector2 xLimit = GetComponent<Renderer>().material.mainTextureOffset;
+            Vector2 offset = GetComponent<Renderer>().material.mainTextureOffset;
 
             // Exact float comparisons work here because the offsets are only ever set to these
             // literal values.
-            if (xLimit.y == 0.75f && timerEngine == 0)
+            if (offset.y == 0.75f && timerEngine == 0)
             {
                 GetComponent<Renderer>().material.mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, 0.5f);
                 timerEngine = 0.1f;
@@ -129,9 +129,9 @@ public class EngineAnimation : MonoBehaviour
         // Moves from idle to the first thrust frame once, and switcher stops it repeating.
         if (script.engine && !switcher)
         {
-            Vector2 xLimit = GetComponent<Renderer>().material.mainTextureOffset;
+            Vector2 offset = GetComponent<Renderer>().material.mainTextureOffset;
 
-            if (xLimit.y == 0.25f)
+            if (offset.y == 0.25f)
             {
                 GetComponent<Renderer>().material.mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, 0.5f);
                 switcher = true;

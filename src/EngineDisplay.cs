@@ -6,7 +6,7 @@ using UnityEngine;
 public class EngineDisplay : MonoBehaviour
 {
     GameObject Player;
-    GameObject MainCamera;
+    GameObject LaserGUI;
 
     // Use this for initialization
     void Start()
@@ -14,7 +14,7 @@ public class EngineDisplay : MonoBehaviour
         Player = GameObject.FindGameObjectWithTag("Player");
         // Looks up the object tagged LaserGUI, which damageOffset reads the Laser_GUI component
         // from.
-        MainCamera = GameObject.FindGameObjectWithTag("LaserGUI");
+        LaserGUI = GameObject.FindGameObjectWithTag("LaserGUI");
     }
 
     // Update is called once per frame
@@ -46,7 +46,7 @@ public class EngineDisplay : MonoBehaviour
     /// </summary>
     void damageOffset()
     {
-        Laser_GUI TargetScript = MainCamera.GetComponent("Laser_GUI") as Laser_GUI;
+        Laser_GUI TargetScript = LaserGUI.GetComponent("Laser_GUI") as Laser_GUI;
         GetComponent<Renderer>().material.mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, TargetScript.Yoffset);
     }
 }

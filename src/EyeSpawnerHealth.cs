@@ -74,9 +74,9 @@ public class EyeSpawnerHealth : MonoBehaviour
 			// The controller is only updated when the loaded level is named "Level1".
 			if(Application.loadedLevelName == "Level1")
 			{
-				Level2Controller tempScript = (Level2Controller)Camera.main.GetComponent("Level2Controller");
-				tempScript.spawnerCount -=1;
-				tempScript.objective2WorkAround();
+				Level2Controller levelController = (Level2Controller)Camera.main.GetComponent("Level2Controller");
+				levelController.spawnerCount -=1;
+				levelController.objective2WorkAround();
 			}
 			
 			

@@ -34,7 +34,7 @@ public class Laser : MonoBehaviour {
         Player = GameObject.FindGameObjectWithTag("Player");
 
         // The upgrade menu is given the damage this laser carries once the saved value is loaded below.
-        UpgradeMenu upgrage = (UpgradeMenu)Camera.main.GetComponent("UpgradeMenu");
+        UpgradeMenu upgradeMenu = (UpgradeMenu)Camera.main.GetComponent("UpgradeMenu");
 
 
 		// A stored 0 means nothing saved yet, so the default is written; otherwise the saved
@@ -46,7 +46,7 @@ public class Laser : MonoBehaviour {
 		{
 			damage = PlayerPrefs.GetInt("LaserDam");
 		}
-        upgrage.damage = damage;
+        upgradeMenu.damage = damage;
        
 
         lazorTransform = transform;
@@ -186,8 +186,8 @@ public class Laser : MonoBehaviour {
         {
 			GetComponent<AudioSource>().PlayOneShot (explosion1);
 			Instantiate(LaserImpact, transform.position, transform.rotation);
-            BoneSpawner BS = (BoneSpawner)Camera.main.GetComponent("BoneSpawner");
-            BS.countReduce();
+            BoneSpawner boneSpawner = (BoneSpawner)Camera.main.GetComponent("BoneSpawner");
+            boneSpawner.countReduce();
             Destroy(other.gameObject);
 			Destroy(this.gameObject);
 		}

@@ -66,39 +66,39 @@ public class LaserOverheatGUI2 : MonoBehaviour {
 
 
 	void textureChange() {
-		TurretLaserShoot laserCount;
-		laserCount= (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
+		TurretLaserShoot turretShoot;
+		turretShoot= (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
 		Player playerShip = (Player)player.GetComponent ("Player");
 		if (playerShip.hullGUIImpact == false) {
 			// Only counts 0 to 9 have textures; any other count leaves the previous texture shown.
-			if (laserCount.laserCount == 0) {
+			if (turretShoot.laserCount == 0) {
 				ActiveTexture = laser0;
 			}
-			if (laserCount.laserCount == 1) {
+			if (turretShoot.laserCount == 1) {
 				ActiveTexture = laser1;
 			}
-			if (laserCount.laserCount == 2) {
+			if (turretShoot.laserCount == 2) {
 				ActiveTexture = laser2;
 			}
-			if (laserCount.laserCount == 3) {
+			if (turretShoot.laserCount == 3) {
 				ActiveTexture = laser3;
 			}
-			if (laserCount.laserCount == 4) {
+			if (turretShoot.laserCount == 4) {
 				ActiveTexture = laser4;
 			}
-			if (laserCount.laserCount == 5) {
+			if (turretShoot.laserCount == 5) {
 				ActiveTexture = laser5;
 			}
-			if (laserCount.laserCount == 6) {
+			if (turretShoot.laserCount == 6) {
 				ActiveTexture = laser6;
 			}
-			if (laserCount.laserCount == 7) {
+			if (turretShoot.laserCount == 7) {
 				ActiveTexture = laser7;
 			}
-			if (laserCount.laserCount == 8) {
+			if (turretShoot.laserCount == 8) {
 				ActiveTexture = laser8;
 			}
-			if (laserCount.laserCount == 9) {
+			if (turretShoot.laserCount == 9) {
 				ActiveTexture = laser9;
 			}
 		}
@@ -134,8 +134,8 @@ public class LaserOverheatGUI2 : MonoBehaviour {
 	public void impactChange()
 	{
 		Player playerShip = (Player)player.GetComponent ("Player");
-		TurretLaserShoot laserCount;
-		laserCount= (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
+		TurretLaserShoot turretShoot;
+		turretShoot= (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
 		// Both this and the hull display clear hullGUIImpact when their own timer hits zero, so
 		// whichever finishes first ends the glitch for both.
 		if (playerShip.hullGUIImpact == true) {
@@ -145,34 +145,34 @@ public class LaserOverheatGUI2 : MonoBehaviour {
 				if (glitchTimer < 0f) {
 					glitchTimer = 0f;
 				}
-				if (laserCount.laserCount == 0) {
+				if (turretShoot.laserCount == 0) {
 					ActiveTexture = laserDamaged0;
 				}
-				if (laserCount.laserCount == 1) {
+				if (turretShoot.laserCount == 1) {
 					ActiveTexture = laserDamaged1;
 				}
-				if (laserCount.laserCount == 2) {
+				if (turretShoot.laserCount == 2) {
 					ActiveTexture = laserDamaged2;
 				}
-				if (laserCount.laserCount == 3) {
+				if (turretShoot.laserCount == 3) {
 					ActiveTexture = laserDamaged3;
 				}
-				if (laserCount.laserCount == 4) {
+				if (turretShoot.laserCount == 4) {
 					ActiveTexture = laserDamaged4;
 				}
-				if (laserCount.laserCount == 5) {
+				if (turretShoot.laserCount == 5) {
 					ActiveTexture = laserDamaged5;
 				}
-				if (laserCount.laserCount == 6) {
+				if (turretShoot.laserCount == 6) {
 					ActiveTexture = laserDamaged6;
 				}
-				if (laserCount.laserCount == 7) {
+				if (turretShoot.laserCount == 7) {
 					ActiveTexture = laserDamaged7;
 				}
-				if (laserCount.laserCount == 8) {
+				if (turretShoot.laserCount == 8) {
 					ActiveTexture = laserDamaged8;
 				}
-				if (laserCount.laserCount == 9) {
+				if (turretShoot.laserCount == 9) {
 					ActiveTexture = laserDamaged9;
 				}
 

@@ -142,8 +142,8 @@ public class Level1Controller : MonoBehaviour {
         pause.display = false;
         HullGUI2 hull = (HullGUI2)Camera.main.GetComponent("HullGUI2");
         hull.display = false;
-        Player player = (Player)this.player.GetComponent("Player");
-        player.display = false;
+        Player playerScript = (Player)this.player.GetComponent("Player");
+        playerScript.display = false;
         LaserOverheatGUI2 laser = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
         laser.display = false;
 
@@ -289,8 +289,8 @@ public class Level1Controller : MonoBehaviour {
             pause.display = false;
             HullGUI2 hull = (HullGUI2)Camera.main.GetComponent("HullGUI2");
             hull.display = false;
-            Player player = (Player)this.player.GetComponent("Player");
-            player.display = false;
+            Player playerScript = (Player)this.player.GetComponent("Player");
+            playerScript.display = false;
             LaserOverheatGUI2 laser = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
             laser.display = false;
         }
@@ -303,8 +303,8 @@ public class Level1Controller : MonoBehaviour {
             pause.display = true;
             HullGUI2 hull = (HullGUI2)Camera.main.GetComponent("HullGUI2");
             hull.display = true;
-            Player player = (Player)this.player.GetComponent("Player");
-            player.display = true;
+            Player playerScript = (Player)this.player.GetComponent("Player");
+            playerScript.display = true;
             LaserOverheatGUI2 laser = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
             laser.display = true;
         }

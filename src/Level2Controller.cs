@@ -243,8 +243,8 @@ public class Level2Controller : MonoBehaviour
 				Time.timeScale = 1f;
 				this.hideBottomGUI();
 				this.spawnSpawner();
-				ObjectiveMarkerRotate objectiveMarkerRotate2 = (ObjectiveMarkerRotate)this.objMarker.GetComponent("ObjectiveMarkerRotate");
-				objectiveMarkerRotate2.target = GameObject.FindGameObjectWithTag("EyeSpawner");
+				ObjectiveMarkerRotate objectiveMarkerRotate = (ObjectiveMarkerRotate)this.objMarker.GetComponent("ObjectiveMarkerRotate");
+				objectiveMarkerRotate.target = GameObject.FindGameObjectWithTag("EyeSpawner");
 			}
 			if (this.activeText == this.text9)
 			{
@@ -252,8 +252,8 @@ public class Level2Controller : MonoBehaviour
 				Time.timeScale = 1f;
 				this.hideBottomGUI();
 				this.spawnSpawner();
-				ObjectiveMarkerRotate objectiveMarkerRotate3 = (ObjectiveMarkerRotate)this.objMarker.GetComponent("ObjectiveMarkerRotate");
-				objectiveMarkerRotate3.target = GameObject.FindGameObjectWithTag("EyeSpawner");
+				ObjectiveMarkerRotate objectiveMarkerRotate = (ObjectiveMarkerRotate)this.objMarker.GetComponent("ObjectiveMarkerRotate");
+				objectiveMarkerRotate.target = GameObject.FindGameObjectWithTag("EyeSpawner");
 			}
 			if (this.activeText == this.text10)
 			{
@@ -272,8 +272,8 @@ public class Level2Controller : MonoBehaviour
 				position.y = UnityEngine.Random.Range(this.player.transform.position.y - 50f, this.player.transform.position.y + 50f);
 				position.z = -4.5f;
 				UnityEngine.Object.Instantiate(this.warpPoint, position, new Quaternion(0f, 0f, 0f, 0f));
-				ObjectiveMarkerRotate objectiveMarkerRotate4 = (ObjectiveMarkerRotate)this.objMarker.GetComponent("ObjectiveMarkerRotate");
-				objectiveMarkerRotate4.target = GameObject.FindGameObjectWithTag("WarpPoint");
+				ObjectiveMarkerRotate objectiveMarkerRotate = (ObjectiveMarkerRotate)this.objMarker.GetComponent("ObjectiveMarkerRotate");
+				objectiveMarkerRotate.target = GameObject.FindGameObjectWithTag("WarpPoint");
 				PauseMenu pauseMenu = (PauseMenu)Camera.main.GetComponent("PauseMenu");
 				pauseMenu.radarBlip9Active = true;
 				this.displayingText = false;
@@ -322,23 +322,23 @@ public class Level2Controller : MonoBehaviour
 			pauseMenu.display = false;
 			HullGUI2 hullGUI = (HullGUI2)Camera.main.GetComponent("HullGUI2");
 			hullGUI.display = false;
-			Player player = (Player)this.player.GetComponent("Player");
-			player.display = false;
+			Player playerScript = (Player)this.player.GetComponent("Player");
+			playerScript.display = false;
 			LaserOverheatGUI2 laserOverheatGUI = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
 			laserOverheatGUI.display = false;
 		}
 		if (!this.displayingText)
 		{
-			EngineToggle engineToggle2 = (EngineToggle)Camera.main.GetComponent("EngineToggle");
-			engineToggle2.display = true;
-			PauseMenu pauseMenu2 = (PauseMenu)Camera.main.GetComponent("PauseMenu");
-			pauseMenu2.display = true;
-			HullGUI2 hullGUI2 = (HullGUI2)Camera.main.GetComponent("HullGUI2");
-			hullGUI2.display = true;
-			Player player2 = (Player)this.player.GetComponent("Player");
-			player2.display = true;
-			LaserOverheatGUI2 laserOverheatGUI2 = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
-			laserOverheatGUI2.display = true;
+			EngineToggle engineToggle = (EngineToggle)Camera.main.GetComponent("EngineToggle");
+			engineToggle.display = true;
+			PauseMenu pauseMenu = (PauseMenu)Camera.main.GetComponent("PauseMenu");
+			pauseMenu.display = true;
+			HullGUI2 hullGUI = (HullGUI2)Camera.main.GetComponent("HullGUI2");
+			hullGUI.display = true;
+			Player playerScript = (Player)this.player.GetComponent("Player");
+			playerScript.display = true;
+			LaserOverheatGUI2 laserOverheatGUI = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
+			laserOverheatGUI.display = true;
 		}
 	}
 

@@ -105,23 +105,23 @@ public class Level3Controller : MonoBehaviour
 			pauseMenu.display = false;
 			HullGUI2 hullGUI = (HullGUI2)Camera.main.GetComponent("HullGUI2");
 			hullGUI.display = false;
-			Player player = (Player)this.player.GetComponent("Player");
-			player.display = false;
+			Player playerScript = (Player)this.player.GetComponent("Player");
+			playerScript.display = false;
 			LaserOverheatGUI2 laserOverheatGUI = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
 			laserOverheatGUI.display = false;
 		}
 		if (!this.displayingText)
 		{
-			EngineToggle engineToggle2 = (EngineToggle)Camera.main.GetComponent("EngineToggle");
-			engineToggle2.display = true;
-			PauseMenu pauseMenu2 = (PauseMenu)Camera.main.GetComponent("PauseMenu");
-			pauseMenu2.display = true;
-			HullGUI2 hullGUI2 = (HullGUI2)Camera.main.GetComponent("HullGUI2");
-			hullGUI2.display = true;
-			Player player2 = (Player)this.player.GetComponent("Player");
-			player2.display = true;
-			LaserOverheatGUI2 laserOverheatGUI2 = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
-			laserOverheatGUI2.display = true;
+			EngineToggle engineToggle = (EngineToggle)Camera.main.GetComponent("EngineToggle");
+			engineToggle.display = true;
+			PauseMenu pauseMenu = (PauseMenu)Camera.main.GetComponent("PauseMenu");
+			pauseMenu.display = true;
+			HullGUI2 hullGUI = (HullGUI2)Camera.main.GetComponent("HullGUI2");
+			hullGUI.display = true;
+			Player playerScript = (Player)this.player.GetComponent("Player");
+			playerScript.display = true;
+			LaserOverheatGUI2 laserOverheatGUI = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
+			laserOverheatGUI.display = true;
 		}
 	}
 

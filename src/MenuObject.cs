@@ -57,8 +57,8 @@ public class MenuObject : MonoBehaviour {
 			// object is switched on. The cast result is used without a null check, so the
 			// component has to be on this object.
 			Camera.main.transform.Translate(9f,0f,0f);
-			MenuOptions options1 = (MenuOptions) gameObject.GetComponent("MenuOptions");
-			options1.options = true;
+			MenuOptions menuOptions = (MenuOptions) gameObject.GetComponent("MenuOptions");
+			menuOptions.options = true;
 		}
 		else if(this.gameObject.tag == "Controls"){
 			Camera.main.transform.Translate(9f,0f,0f);

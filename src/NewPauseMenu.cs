@@ -270,8 +270,8 @@ public class NewPauseMenu : MonoBehaviour {
 		// text, Escape does not pause.
 		if(Application.loadedLevelName == "Level2"){
 
-			Level1Controller menu2 = (Level1Controller)Camera.main.GetComponent("Level1Controller");
-			if(menu2.displayingText){
+			Level1Controller levelController = (Level1Controller)Camera.main.GetComponent("Level1Controller");
+			if(levelController.displayingText){
 				textDisplayed = true;
 			}
 			else{
@@ -281,8 +281,8 @@ public class NewPauseMenu : MonoBehaviour {
 
 		if(Application.loadedLevelName == "Level1"){
 
-			Level2Controller menu2 = (Level2Controller)Camera.main.GetComponent("Level2Controller");
-			if(menu2.displayingText){
+			Level2Controller levelController = (Level2Controller)Camera.main.GetComponent("Level2Controller");
+			if(levelController.displayingText){
 				textDisplayed = true;
 			}
 			else{
@@ -292,8 +292,8 @@ public class NewPauseMenu : MonoBehaviour {
 
 		if(Application.loadedLevelName == "Level3"){
 			
-			Level3Controller menu2 = (Level3Controller)Camera.main.GetComponent("Level3Controller");
-			if(menu2.displayingText){
+			Level3Controller levelController = (Level3Controller)Camera.main.GetComponent("Level3Controller");
+			if(levelController.displayingText){
 				textDisplayed = true;
 			}
 			else{
@@ -322,26 +322,26 @@ public class NewPauseMenu : MonoBehaviour {
 	/// </summary>
 	private void hideGUI(){
 		if (paused == false){	//then make gui invisible
-			EngineToggle toggle1 = (EngineToggle)Camera.main.GetComponent("EngineToggle");
-			toggle1.display = false;
-			PauseMenu menu1 = (PauseMenu)Camera.main.GetComponent("PauseMenu");
-			menu1.display = false;
-			HullGUI2 menu2 = (HullGUI2)Camera.main.GetComponent("HullGUI2");
-			menu2.display = false;
-			Player player1 = (Player)player.GetComponent("Player");
-			player1.display = false;
+			EngineToggle engineToggle = (EngineToggle)Camera.main.GetComponent("EngineToggle");
+			engineToggle.display = false;
+			PauseMenu pauseMenu = (PauseMenu)Camera.main.GetComponent("PauseMenu");
+			pauseMenu.display = false;
+			HullGUI2 hullGUI = (HullGUI2)Camera.main.GetComponent("HullGUI2");
+			hullGUI.display = false;
+			Player playerScript = (Player)player.GetComponent("Player");
+			playerScript.display = false;
 			LaserOverheatGUI2 overheat = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
 			overheat.display = false;
 		}
 		else if (paused == true){//make gui visible
-			EngineToggle toggle2 = (EngineToggle)Camera.main.GetComponent("EngineToggle");
-			toggle2.display = true;
-			PauseMenu menu6 = (PauseMenu)Camera.main.GetComponent("PauseMenu");
-			menu6.display = true;
-			HullGUI2 menu7 = (HullGUI2)Camera.main.GetComponent("HullGUI2");
-			menu7.display = true;
-			Player player2 = (Player)player.GetComponent("Player");
-			player2.display = true;
+			EngineToggle engineToggle = (EngineToggle)Camera.main.GetComponent("EngineToggle");
+			engineToggle.display = true;
+			PauseMenu pauseMenu = (PauseMenu)Camera.main.GetComponent("PauseMenu");
+			pauseMenu.display = true;
+			HullGUI2 hullGUI = (HullGUI2)Camera.main.GetComponent("HullGUI2");
+			hullGUI.display = true;
+			Player playerScript = (Player)player.GetComponent("Player");
+			playerScript.display = true;
 			LaserOverheatGUI2 overheat = (LaserOverheatGUI2)Camera.main.GetComponent("LaserOverheatGUI2");
 			overheat.display = true;
 		}

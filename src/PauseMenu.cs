@@ -272,13 +272,13 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 	
 	void radarBGDecide(){
 	player1 = GameObject.FindGameObjectWithTag("Player");
-	Player play1 = player1.GetComponent<Player>();
+	Player playerScript = player1.GetComponent<Player>();
 	
-	if(!play1.hullGUIImpact){
+	if(!playerScript.hullGUIImpact){
 		radarTexture = radarUndamaged;
 	}
 	
-	if(play1.hullGUIImpact){
+	if(playerScript.hullGUIImpact){
 		radarTexture = radarDamaged;
 	}
 	
@@ -445,12 +445,12 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 
                             foreach (GameObject go in gosblip1)
                             {
-                                Astroid l = go.GetComponent<Astroid>();
+                                Astroid ast = go.GetComponent<Astroid>();
                                 // Each tagged object must have the matching component, or
                                 // GetComponent returns null and the field access throws. Blips
                                 // show only when that component's x is below xBorder (13.9) and
                                 // its y below yBorder (8.9).
-                                if (l.y < yBorder && l.x < xBorder)
+                                if (ast.y < yBorder && ast.x < xBorder)
                                 {
                                     drawBlip(go, _radarBlip1Texture);
                                 }

@@ -825,14 +825,14 @@ public class Player : MonoBehaviour {
 	
 	void spawnAstroid()
 	{
-		Vector3 temp;						//Store position of player
+		Vector3 spawnPosition;						//Where the asteroid spawns
 		Quaternion rotation;				//Store rotation of player
 		
 		// Spawns anywhere within ±57 units on x and y around the player, which can include right
 		// on top of the ship.
-		temp.x = Random.Range(playerTransform.position.x - 22 - 35, playerTransform.position.x + 22 + 35);		//Creates a random position next to the player, for asteroid object to spawn
-		temp.y = Random.Range(playerTransform.position.y - 22 - 35 , playerTransform.position.y + 22 + 35);
-		temp.z = playerTransform.position.z;
+		spawnPosition.x = Random.Range(playerTransform.position.x - 22 - 35, playerTransform.position.x + 22 + 35);		//Creates a random position next to the player, for asteroid object to spawn
+		spawnPosition.y = Random.Range(playerTransform.position.y - 22 - 35 , playerTransform.position.y + 22 + 35);
+		spawnPosition.z = playerTransform.position.z;
 		
 		rotation.x = Random.Range(playerTransform.rotation.x - 180, playerTransform.rotation.x + 180);
 		rotation.y = playerTransform.rotation.y;
@@ -848,28 +848,28 @@ public class Player : MonoBehaviour {
 			if(asteroidSelector >= 1 && asteroidSelector < 30)
 			{
 				//Spawn Small Asteroid(30%)
-				Instantiate(small_asteroid, temp, playerTransform.rotation);
+				Instantiate(small_asteroid, spawnPosition, playerTransform.rotation);
 				astroidCount += 1;
 			}
 			
 			if(asteroidSelector >= 30 && asteroidSelector < 55)
 			{
 				//Spawns Medium Asteroid (25%)
-				Instantiate(med_asteroid, temp, playerTransform.rotation);
+				Instantiate(med_asteroid, spawnPosition, playerTransform.rotation);
 				astroidCount += 1;
 			}
 			
 			if(asteroidSelector >= 55 && asteroidSelector < 70)
 			{
 				//Spawns Large Asteroid (15%)
-				Instantiate(astroid, temp, playerTransform.rotation);
+				Instantiate(astroid, spawnPosition, playerTransform.rotation);
 				astroidCount += 1;
 			}
 
 			if(asteroidSelector >= 70 && asteroidSelector < 101)
 			{
 				//Spawns Rare Asteroid (30%)
-				Instantiate(rare_asteroid, temp, playerTransform.rotation);
+				Instantiate(rare_asteroid, spawnPosition, playerTransform.rotation);
 				astroidCount += 1;
 			}
 		}

@@ -93,10 +93,10 @@ public class RareAsteroid : MonoBehaviour
 		// velocity, times 60, is taken as a new push.
 		if (other.gameObject.CompareTag ("Astroid")) 
 		{
-			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
-			moveDirection.x = Direction3.x;
-			moveDirection.y = Direction3.y;
+			moveDirection.x = rigCheck.x;
+			moveDirection.y = rigCheck.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			GetComponent<Rigidbody> ().AddForce (moveDirection * explMod);
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
@@ -118,10 +118,10 @@ public class RareAsteroid : MonoBehaviour
 
 		if (other.gameObject.CompareTag ("Rare_Asteroid")) 
 		{
-			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
-			moveDirection.x = Direction3.x;
-			moveDirection.y = Direction3.y;
+			moveDirection.x = rigCheck.x;
+			moveDirection.y = rigCheck.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			GetComponent<Rigidbody> ().AddForce (moveDirection * explMod);
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
@@ -197,8 +197,8 @@ public class RareAsteroid : MonoBehaviour
 			mineralSpawner();
 			// Requires a component named Player on the player object; a missing one throws here
 			// and the asteroid is not destroyed.
-			Player player2 = (Player)player.GetComponent("Player");
-			player2.playExplosionSound();
+			Player scoreScript = (Player)player.GetComponent("Player");
+			scoreScript.playExplosionSound();
             Destroy(this.gameObject);
         } 
     }
@@ -287,8 +287,8 @@ public class RareAsteroid : MonoBehaviour
 		if(GameObject.Find("Player") && Vector3.Distance(player.transform.position, transform.position) > 20)
 			{
 				DestroyObject(this.gameObject);
-				Player scoreValue5 = (Player)player.GetComponent("Player");
-				scoreValue5.astroidCount = scoreValue5.astroidCount-1;
+				Player scoreScript = (Player)player.GetComponent("Player");
+				scoreScript.astroidCount = scoreScript.astroidCount-1;
 			}
 	}
 	
@@ -324,8 +324,8 @@ public class RareAsteroid : MonoBehaviour
 	
 	private void directionChange()
 	{
-		Vector3 Direction2 = player.transform.position - myTransform.position;
-			moveDirection = transform.InverseTransformDirection(Direction2);
+		Vector3 direction = player.transform.position - myTransform.position;
+			moveDirection = transform.InverseTransformDirection(direction);
 	}
 	private void dragChange()
 	{

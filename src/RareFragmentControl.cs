@@ -183,8 +183,8 @@ public class RareFragmentControl : MonoBehaviour
 	  
 	private void directionChange()
 	{
-		Vector3 Direction2 = player.transform.position - myTransform.position;
-			moveDirection = transform.InverseTransformDirection(Direction2);
+		Vector3 direction = player.transform.position - myTransform.position;
+			moveDirection = transform.InverseTransformDirection(direction);
 	}
 	
 	private void dragChange()
@@ -221,10 +221,10 @@ public class RareFragmentControl : MonoBehaviour
 	{
 		if (other.gameObject.CompareTag ("Astroid") || other.gameObject.CompareTag ("Med_Asteroid") ||other.gameObject.CompareTag ("Player") ||other.gameObject.CompareTag ("Small_Asteroid")) 
 		{
-			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
-			moveDirection.x = Direction3.x;
-			moveDirection.y = Direction3.y;
+			moveDirection.x = rigCheck.x;
+			moveDirection.y = rigCheck.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			// Fragments are pushed at twice the normal factor, 120 per unit of the other body's
 			// velocity.

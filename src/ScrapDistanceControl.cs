@@ -29,8 +29,8 @@ public class ScrapDistanceControl : MonoBehaviour {
 		{
 			if(Vector3.Distance(player.transform.position, this.transform.position) > 50)
 			{
-				ScrapSpawner playerHealthScript = (ScrapSpawner)player.GetComponent("ScrapSpawner");
-				playerHealthScript.countReduce();
+				ScrapSpawner scrapSpawner = (ScrapSpawner)player.GetComponent("ScrapSpawner");
+				scrapSpawner.countReduce();
 				Destroy(gameObject);
 			}
 		}

@@ -89,10 +89,10 @@ public class Small_Asteroid : MonoBehaviour
 		
 		if (other.gameObject.CompareTag ("Astroid")) 
 		{
-			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
-			moveDirection.x = Direction3.x;
-			moveDirection.y = Direction3.y;
+			moveDirection.x = rigCheck.x;
+			moveDirection.y = rigCheck.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			// Large and rare rocks push a small asteroid twice as hard, 120 per unit of velocity;
 			// medium ones by 90 and two speed steps.
@@ -102,10 +102,10 @@ public class Small_Asteroid : MonoBehaviour
 
 		if (other.gameObject.CompareTag ("Med_Asteroid")) 
 		{
-			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
-			moveDirection.x = Direction3.x;
-			moveDirection.y = Direction3.y;
+			moveDirection.x = rigCheck.x;
+			moveDirection.y = rigCheck.y;
 			asteroidSpeed = asteroidSpeed + 2;
 			GetComponent<Rigidbody> ().AddForce (moveDirection * (explMod*1.5f));
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
@@ -114,10 +114,10 @@ public class Small_Asteroid : MonoBehaviour
 
 		if (other.gameObject.CompareTag ("Small_Asteroid")) 
 		{
-			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
-			moveDirection.x = Direction3.x;
-			moveDirection.y = Direction3.y;
+			moveDirection.x = rigCheck.x;
+			moveDirection.y = rigCheck.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			GetComponent<Rigidbody> ().AddForce (moveDirection * explMod);
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
@@ -125,10 +125,10 @@ public class Small_Asteroid : MonoBehaviour
 
 		if (other.gameObject.CompareTag ("Rare_Asteroid")) 
 		{
-			Vector3 Direction3 = other.GetComponent<Rigidbody> ().velocity;
+			Vector3 rigCheck = other.GetComponent<Rigidbody> ().velocity;
 			GetComponent<Rigidbody> ().velocity = GetComponent<Rigidbody> ().velocity.normalized * 0;
-			moveDirection.x = Direction3.x;
-			moveDirection.y = Direction3.y;
+			moveDirection.x = rigCheck.x;
+			moveDirection.y = rigCheck.y;
 			asteroidSpeed = asteroidSpeed + 1;
 			GetComponent<Rigidbody> ().AddForce (moveDirection * explMod*2);
 			GetComponent<AudioSource> ().PlayOneShot (collision1);
@@ -183,8 +183,8 @@ public class Small_Asteroid : MonoBehaviour
         {
 			// Explosion sound goes through the player's component; this asteroid has no drop or
 			// count change here.
-			Player scoreValue1 = (Player)player.GetComponent("Player");
-			scoreValue1.playExplosionSound();
+			Player scoreScript = (Player)player.GetComponent("Player");
+			scoreScript.playExplosionSound();
             Destroy(this.gameObject);
         } 
     }
@@ -206,8 +206,8 @@ public class Small_Asteroid : MonoBehaviour
 		if(GameObject.Find("Player") && Vector3.Distance(player.transform.position, transform.position) > 50)
 			{
 				DestroyObject(this.gameObject);
-				Player Count = (Player)player.GetComponent("Player");
-				Count.astroidCount = Count.astroidCount-1;
+				Player scoreScript = (Player)player.GetComponent("Player");
+				scoreScript.astroidCount = scoreScript.astroidCount-1;
 			}
 	}
 	
@@ -240,8 +240,8 @@ public class Small_Asteroid : MonoBehaviour
 	private void directionChange()
 	{
 		// Points away from the player, unlike the rare asteroid's version which points toward it.
-		Vector3 Direction2 =  myTransform.position - player.transform.position;
-			moveDirection = transform.InverseTransformDirection(Direction2);
+		Vector3 direction =  myTransform.position - player.transform.position;
+			moveDirection = transform.InverseTransformDirection(direction);
 	}
 	private void dragChange()
 	{

@@ -165,8 +165,8 @@ public class SwarmAI : MonoBehaviour
 		 
 		if(health == 0)
 		{
-			Level2Controller tempScript = (Level2Controller)Camera.main.GetComponent("Level2Controller");
-			tempScript.initialEyeCount-=1;
+			Level2Controller levelController = (Level2Controller)Camera.main.GetComponent("Level2Controller");
+			levelController.initialEyeCount-=1;
 			
 			Destroy(gameObject);
 		}
@@ -192,9 +192,9 @@ public class SwarmAI : MonoBehaviour
 			
 			if(Timer == 0.0f)
 			{
-				Player tempScript = (Player)player.GetComponent("Player");
+				Player playerScript = (Player)player.GetComponent("Player");
 				// Every 0.5 seconds in range the player loses 5 health.
-				tempScript.AddjustCurrentHealth(-5);
+				playerScript.AddjustCurrentHealth(-5);
 				
 				attacking = true;
 				

@@ -88,8 +88,8 @@ public class UpgradeMenu : MonoBehaviour {
 			
 			// Minerals are read from the Player every frame the menu is open, so the shown total
 			// follows both purchases and outside changes.
-			Player scripts = (Player) player.GetComponent("Player");
-			minerals = scripts.minerals;
+			Player playerScript = (Player) player.GetComponent("Player");
+			minerals = playerScript.minerals;
 
 			GUI.Box(new Rect(originalWidth / 1.5f - 75, 50, 50, 20), "Minerals: " + minerals, textOnly);
 
@@ -102,8 +102,8 @@ public class UpgradeMenu : MonoBehaviour {
 				// The purchase is allowed while damage is above -35, and both the menu value and
 				// the Laser component drop by 5. At -35 the pip row reads all five lit, the most
 				// there is.
-				if(scripts.minerals >= 20 && damage > -35){
-					scripts.minerals -= 20;
+				if(playerScript.minerals >= 20 && damage > -35){
+					playerScript.minerals -= 20;
 					damage -= 5;
 					laserChange();
 				}
@@ -112,9 +112,9 @@ public class UpgradeMenu : MonoBehaviour {
 			if (GUI.Button(new Rect(originalWidth / 1.5f - 55, 92, 22f / 3f, 26f / 3f), string.Empty, button)){
 				// Player owns the decay value, so it is changed there first and the cached fields
 				// are then refreshed by getValues.
-				if (scripts.minerals >= 20 && shields > 0.1f){
-					scripts.decreaseDecay();
-					scripts.minerals -= 20;
+				if (playerScript.minerals >= 20 && shields > 0.1f){
+					playerScript.decreaseDecay();
+					playerScript.minerals -= 20;
 					getValues();
 				}
 			}
@@ -122,9 +122,9 @@ public class UpgradeMenu : MonoBehaviour {
 			if (GUI.Button(new Rect(originalWidth / 1.5f - 50, 111, 22f / 3f, 26f / 3f), string.Empty, button)){
 				// The cap is checked against the Player's live recharge value, not the cached
 				// rechargeRate field.
-				if (scripts.minerals >= 20 && scripts.shieldRechargeVar < 0.6f){
-					scripts.increaseRechargeRate();
-					scripts.minerals -= 20;
+				if (playerScript.minerals >= 20 && playerScript.shieldRechargeVar < 0.6f){
+					playerScript.increaseRechargeRate();
+					playerScript.minerals -= 20;
 					getValues();
 				}
 			}
@@ -181,14 +181,14 @@ public class UpgradeMenu : MonoBehaviour {
 			// Decay of 0.6 or more shows no upgrades, and the pips light up as decay falls. The
 			// ranges on either side of the exact 0.4 and 0.3 checks absorb float drift from
 			// repeated subtraction.
-			if (scripts.decayRate >= 0.6f){
+			if (playerScript.decayRate >= 0.6f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 33, 92, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 23, 92, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 13, 92, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 3, 92, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 7, 92, 22f / 3f, 26f / 3f), upgrade0);
 			}
-			else if(scripts.decayRate < 0.6f && scripts.decayRate > 0.4999f){
+			else if(playerScript.decayRate < 0.6f && playerScript.decayRate > 0.4999f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 33, 92, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 23, 92, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 13, 92, 22f / 3f, 26f / 3f), upgrade0);
@@ -196,7 +196,7 @@ public class UpgradeMenu : MonoBehaviour {
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 7, 92, 22f / 3f, 26f / 3f), upgrade0);
 			}
 
-			else if(scripts.decayRate == 0.4f){
+			else if(playerScript.decayRate == 0.4f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 33, 92, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 23, 92, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 13, 92, 22f / 3f, 26f / 3f), upgrade0);
@@ -204,7 +204,7 @@ public class UpgradeMenu : MonoBehaviour {
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 7, 92, 22f / 3f, 26f / 3f), upgrade0);
 			}
 
-			else if(scripts.decayRate == 0.3f){
+			else if(playerScript.decayRate == 0.3f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 33, 92, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 23, 92, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 13, 92, 22f / 3f, 26f / 3f), upgrade1);
@@ -212,7 +212,7 @@ public class UpgradeMenu : MonoBehaviour {
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 7, 92, 22f / 3f, 26f / 3f), upgrade0);
 			}
 
-			else if(scripts.decayRate > 0.11f && scripts.decayRate < 0.3f){
+			else if(playerScript.decayRate > 0.11f && playerScript.decayRate < 0.3f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 33, 92, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 23, 92, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 13, 92, 22f / 3f, 26f / 3f), upgrade1);
@@ -229,35 +229,35 @@ public class UpgradeMenu : MonoBehaviour {
 
 			// One pip per 0.1 of recharge above 0.1. Any value that matches none of the exact
 			// steps falls through to all five lit.
-			if(scripts.shieldRechargeVar == 0.1f){
+			if(playerScript.shieldRechargeVar == 0.1f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 30, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 20, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 10, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 0, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 10, 111, 22f / 3f, 26f / 3f), upgrade0);
 			}
-			else if(scripts.shieldRechargeVar == 0.2f){
+			else if(playerScript.shieldRechargeVar == 0.2f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 30, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 20, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 10, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 0, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 10, 111, 22f / 3f, 26f / 3f), upgrade0);
 			}
-			else if(scripts.shieldRechargeVar == 0.3f){
+			else if(playerScript.shieldRechargeVar == 0.3f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 30, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 20, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 10, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 0, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 10, 111, 22f / 3f, 26f / 3f), upgrade0);
 			}
-			else if(scripts.shieldRechargeVar == 0.4f){
+			else if(playerScript.shieldRechargeVar == 0.4f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 30, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 20, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 10, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 0, 111, 22f / 3f, 26f / 3f), upgrade0);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f + 10, 111, 22f / 3f, 26f / 3f), upgrade0);
 			}
-			else if(scripts.shieldRechargeVar == 0.5f){
+			else if(playerScript.shieldRechargeVar == 0.5f){
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 30, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 20, 111, 22f / 3f, 26f / 3f), upgrade1);
 				GUI.DrawTexture(new Rect(originalWidth / 1.5f - 10, 111, 22f / 3f, 26f / 3f), upgrade1);
@@ -345,8 +345,8 @@ public class UpgradeMenu : MonoBehaviour {
 	/// damage, which every laser takes in Start, so the next laser fired carries the new damage.
 	/// </summary>
 	void laserChange(){
-		Laser scripts = (Laser) laser.GetComponent("Laser");
-		scripts.damage -= 5; 
+		Laser laserScript = (Laser) laser.GetComponent("Laser");
+		laserScript.damage -= 5; 
 		PlayerPrefs.SetInt("LaserDam", damage);
 		
 	}
@@ -356,13 +356,13 @@ public class UpgradeMenu : MonoBehaviour {
 	/// matches the Player and the Laser.
 	/// </summary>
 	void getValues(){
-		Player scripts = (Player) player.GetComponent("Player");
-		minerals = scripts.minerals;
-		shields = scripts.decayRate;
-		rechargeRate = scripts.shieldRechargeVar;
+		Player playerScript = (Player) player.GetComponent("Player");
+		minerals = playerScript.minerals;
+		shields = playerScript.decayRate;
+		rechargeRate = playerScript.shieldRechargeVar;
 
-		Laser newscripts = (Laser) laser.GetComponent("Laser");
-		damage = newscripts.damage; 
+		Laser laserScript = (Laser) laser.GetComponent("Laser");
+		damage = laserScript.damage; 
 	}
 
 	void storeValuesBetweenLevels(){
