@@ -208,7 +208,6 @@ public class Laser : MonoBehaviour {
 	/// </summary>
 	private void timer(){
 		Player = GameObject.FindGameObjectWithTag("Player");
-		Player automover = (Player)Player.GetComponent("Player");
 		if (timeSinceFired > 0) {
 			timeSinceFired -= Time.deltaTime;
 		}

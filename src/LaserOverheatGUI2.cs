@@ -66,8 +66,7 @@ public class LaserOverheatGUI2 : MonoBehaviour {
 
 
 	void textureChange() {
-		TurretLaserShoot turretShoot;
-		turretShoot= (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
+		TurretLaserShoot turretShoot = (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
 		Player playerShip = (Player)player.GetComponent ("Player");
 		if (playerShip.hullGUIImpact == false) {
 			// Only counts 0 to 9 have textures; any other count leaves the previous texture shown.
@@ -134,8 +133,7 @@ public class LaserOverheatGUI2 : MonoBehaviour {
 	public void impactChange()
 	{
 		Player playerShip = (Player)player.GetComponent ("Player");
-		TurretLaserShoot turretShoot;
-		turretShoot= (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
+		TurretLaserShoot turretShoot = (TurretLaserShoot)turret.GetComponent ("TurretLaserShoot");
 		// Both this and the hull display clear hullGUIImpact when their own timer hits zero, so
 		// whichever finishes first ends the glitch for both.
 		if (playerShip.hullGUIImpact == true) {

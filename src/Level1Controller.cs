@@ -101,7 +101,7 @@ public class Level1Controller : MonoBehaviour {
         {
             // Any one bought upgrade satisfies this: damage down to -15 or lower, decay rate at
             // 0.5 or less, or shield recharge at 0.2 or more.
-            if (upgradeChecker.damage <= -15 || playerChecker.decayRate <= (float)0.5 || playerChecker.shieldRechargeVar >= (float)0.2)
+            if (upgradeChecker.damage <= -15 || playerChecker.decayRate <= 0.5f || playerChecker.shieldRechargeVar >= 0.2f)
             {
                 activeText = textEnd1;
                 displayingText = true;

@@ -347,8 +347,8 @@ public class Level2Controller : MonoBehaviour
 		GUI.depth = 0;
 		// Scales a 300 by 200 virtual canvas to the screen; for example 1200 by 800 gives a scale
 		// of 4 by 4.
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
 		this.scale.z = 1f;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);

@@ -59,8 +59,8 @@ public class MenuOptions : MonoBehaviour
 	{
 		GUI.skin = this.test;
 		GUI.depth = 0;
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
 		this.scale.z = 1f;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
@@ -74,8 +74,7 @@ public class MenuOptions : MonoBehaviour
 			this.test.horizontalSliderThumb = this.SFXSliderStyle;
 			this.sfxVolume = GUI.HorizontalSlider(new Rect(this.originalWidth - 142f, this.originalHeight - this.originalHeight + 86f, 38f, 10f), this.sfxVolume, 0f, 1f);
 			Resolution[] resolutions = Screen.resolutions;
-			int num = 0;
-			num = resolutions.Length;
+			int resLen = resolutions.Length;
 			GUI.Box(new Rect(this.originalWidth - 140f, this.originalHeight - this.originalHeight + 76f, 26f, 6f), resolutions[this.x].width + "X" + resolutions[this.x].height, this.ResStyle);
 			// The Increase button moves 4 units right for heights of 1000 or more, most likely to
 			// clear the longer label.
@@ -85,7 +84,7 @@ public class MenuOptions : MonoBehaviour
 				{
 					this.blipPlay();
 					// Keeps x inside 0 to Length-1.
-					if (this.x < num - 1)
+					if (this.x < resLen - 1)
 					{
 						this.x++;
 					}
@@ -94,7 +93,7 @@ public class MenuOptions : MonoBehaviour
 			else if (resolutions[this.x].height >= 1000 && GUI.Button(new Rect(this.originalWidth - 102f, this.originalHeight - this.originalHeight + 78f, 3f, 5f), string.Empty, this.IncreaseStyle))
 			{
 				this.blipPlay();
-				if (this.x < num - 1)
+				if (this.x < resLen - 1)
 				{
 					this.x++;
 				}

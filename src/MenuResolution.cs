@@ -22,8 +22,8 @@ public class MenuResolution : MonoBehaviour
 	private void OnGUI()
 	{
 		GUI.depth = 0;
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
 		this.scale.z = 1f;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);

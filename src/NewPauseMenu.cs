@@ -190,9 +190,7 @@ public class NewPauseMenu : MonoBehaviour {
 				AudioListener.volume = sfxVolume;
 				Resolution[] res = Screen.resolutions;
 				
-				int resLen = 0;
-				
-				resLen = res.Length;
+				int resLen = res.Length;
 				
 				Debug.Log(resArrayBound);
 				// x must stay within the resolution list. The buttons below keep it between zero
@@ -263,8 +261,7 @@ public class NewPauseMenu : MonoBehaviour {
 	void CheckForInput()
 	{
 		
-		Camera temp = Camera.main;
-		UpgradeMenu menu = (UpgradeMenu)temp.GetComponent("UpgradeMenu");
+		UpgradeMenu menu = (UpgradeMenu)Camera.main.GetComponent("UpgradeMenu");
 		
 		// Each level looks up its own controller on the main camera. While one of them is showing
 		// text, Escape does not pause.

@@ -246,7 +246,7 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 		Color bgColor = new Color(0,0,0);
 		// Integer division: (75 / 2) / 4 = 37 / 4 = 9, so the four circles have radii 36, 27, 18
 		// and 9.
-		int _step = (int)((_radarWidth / 2) / 4);								
+		int _step = (_radarWidth / 2) / 4;								
 		
 		// Fill Background
 		for(int y=0;y < _radarWidth;y++)											
@@ -264,7 +264,7 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 			else
 				bgColor = b;
 			// Centre for the default size is (37, 24) in texture pixels.
-			DrawFilledCircle(tex, ((int)(_radarWidth / 2)), (int)(_radarHeight / 2), i * _step, bgColor);							
+			DrawFilledCircle(tex, _radarWidth / 2, _radarHeight / 2, i * _step, bgColor);							
 		}
 		
 		tex.Apply();
@@ -740,7 +740,6 @@ _radarBlip12Texture  =  new Texture2D(3, 3 , TextureFormat.RGB24, false);
 
 						// Radar Center
 						if (radarCenterActive == true) {
-							GameObject playerCenter = GameObject.FindGameObjectWithTag("Player");
 							// _radarCenter is set in Start by setRadarLocation. The 1 x 1 rect is
 							// drawn inside the scaled GUI matrix.
 							Rect _radarPosition = new Rect(_radarCenter.x - 1.5f, _radarCenter.y - 1.5f, 1, 1);

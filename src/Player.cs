@@ -139,7 +139,7 @@ public class Player : MonoBehaviour {
 		}
 		// Bar spans half the screen at full health, e.g. 1920 wide with 50 health gives 960 * 0.5
 		// = 480.
-		healthBarLength = (Screen.width / 2) * (PlayerHealth / (float)maxHealth);	//used to decide length of the health bar at the top of the screen "healhBar"
+		healthBarLength = (Screen.width / 2) * (PlayerHealth / maxHealth);	//used to decide length of the health bar at the top of the screen "healhBar"
 		healthBackgroundLength = (Screen.width / 2 )* (1);
 		playerTransform = this.transform;
 		astroidSpawnTime = 0.5f;
@@ -798,7 +798,7 @@ public class Player : MonoBehaviour {
 			PlayerHealth += adj;
 			// The bar is computed before clamping, so it can briefly show a length past the
 			// limits.
-			healthBarLength = (Screen.width / 2) * (PlayerHealth / (float)maxHealth);	//length of visible part of health bar is changed here, since current health and max health are being altered
+			healthBarLength = (Screen.width / 2) * (PlayerHealth / maxHealth);	//length of visible part of health bar is changed here, since current health and max health are being altered
 			
 			if(PlayerHealth < 0)
 			{

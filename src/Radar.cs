@@ -133,7 +133,6 @@ public class Radar : MonoBehaviour {
         }
 		
 		if(radarCenterActive){
-			GameObject __centerObject = GameObject.FindGameObjectWithTag("Player");
 			Rect BlipRect = new Rect(_radarCenter.x - 1.5f, _radarCenter.y - 1.5f, 3, 3);
 			GUI.DrawTexture(BlipRect, _radarCenterTexture);		
 		}

@@ -366,7 +366,6 @@ public class UpgradeMenu : MonoBehaviour {
 	}
 
 	void storeValuesBetweenLevels(){
-		WarpPointLevelChange scripts = (WarpPointLevelChange) GetComponent("WarpPointLevelChange");
 	
 	}
 }

@@ -47,8 +47,7 @@ public class WarpPointLevelChange : MonoBehaviour {
 		shieldRecharge = playerShip.shieldRechargeVar;
 		NewPauseMenu pauseMenu = (NewPauseMenu)Camera.main.GetComponent ("NewPauseMenu");
 		volume = pauseMenu.sfxVolume;
-		UpgradeMenu upgrade;
-		upgrade = (UpgradeMenu)Camera.main.GetComponent ("UpgradeMenu");
+		UpgradeMenu upgrade = (UpgradeMenu)Camera.main.GetComponent ("UpgradeMenu");
 		laser = upgrade.damage;
 		shieldDecay = upgrade.shields;
 	}
