@@ -29,7 +29,7 @@ public class Astroid : MonoBehaviour {
     void Start() {
 		myTransform = transform;
         player = GameObject.FindGameObjectWithTag("Player");
-        asteroidHealth = 10;
+        asteroidHealth = maxHealth;
 		directionSetter();
         speedSetter();
     }

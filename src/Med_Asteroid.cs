@@ -27,7 +27,7 @@ public class Med_Asteroid : MonoBehaviour {
     void Start() {
 		myTransform = transform;
         player = GameObject.FindGameObjectWithTag("Player");
-        asteroidHealth = 10;
+        asteroidHealth = maxHealth;
 		// These sums are overwritten by XDifference on the first Update.
 		x = myTransform.position.x + player.transform.position.x;
 		y = myTransform.position.y + player.transform.position.y;

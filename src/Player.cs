@@ -127,7 +127,7 @@ public class Player : MonoBehaviour {
 		}
 		else
 		{
-			PlayerHealth = 100;
+			PlayerHealth = maxHealth;
 		}
 		if (PlayerPrefs.GetFloat ("Shields") > 0)
 		{

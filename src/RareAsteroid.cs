@@ -30,7 +30,7 @@ public class RareAsteroid : MonoBehaviour
 		
 		myTransform = transform;
 		player = GameObject.FindGameObjectWithTag("Player");
-		asteroidHealth = 10;
+		asteroidHealth = maxHealth;
 		// Sum of the two positions; XDifference overwrites x and y with absolute distances on the
 		// first Update.
 		x = myTransform.position.x + player.transform.position.x;

@@ -30,7 +30,7 @@ public class Small_Asteroid : MonoBehaviour
 		
 		myTransform = transform;
 		player = GameObject.FindGameObjectWithTag("Player");
-		asteroidHealth = 10;
+		asteroidHealth = maxHealth;
 		x = myTransform.position.x + player.transform.position.x;
 		y = myTransform.position.y + player.transform.position.y;
 		z = myTransform.position.z + player.transform.position.z;
